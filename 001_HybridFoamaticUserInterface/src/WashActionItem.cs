@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+
+namespace HybridFoamaticUserInterface
+{
+    /// <summary>
+    /// One action in a wash activity; what ActionParameter means depends on ActionType.
+    /// </summary>
+    public class WashActionItem
+    {
+        public ushort ActionType { get; set; }
+        public int ActionParameter { get; set; }
+
+        public WashActionItem()
+        {}
+
+        public ListViewItem ToListViewItem(int itmNo)
+        {
+            string[] cmdString = new string[3];
+            cmdString[0] = Convert.ToString(itmNo.ToString());
+            // Row text comes from resource keys named after the enum members; a value with no
+            // member gives a null name.
+            cmdString[1] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), ActionType));
+            switch (ActionType)
+            {
+                // Any action type not listed here is shown as an output function.
+                default:
+                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Outputfunctions), ActionParameter));
+                    break;
+                case (ushort)Declarations.WashActions.INPUT:
+                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), ActionParameter));
+                    break;
+                case (ushort)Declarations.WashActions.WAIT:
+                    cmdString[2] = Convert.ToString(ActionParameter);
+                    break;
+                case (ushort)Declarations.WashActions.RINSE:
+                    cmdString[2] = "-";
+                    break;
+            }
+            return new ListViewItem(cmdString);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SybeRex
+{
+    class TestClass
+    {
+        
+
+    }
+}
