@@ -158,20 +158,20 @@ namespace HybridFoamaticUserInterface
                         }
 
                         u16 = wshinst.OutputLst[cntr].portFunction;
-                        if (u16 == (UInt16)Declarations.Outputfunctions.F_Area)
+                        if (u16 == (UInt16)Declarations.Outputfunctions._ProductValve)
                         {
                             funktionstring = funktionstring + " " + wshinst.ProductName[wshinst.OutputLst[cntr].portIndex - 1];
                         }
-                        else if (u16 == (UInt16)Declarations.Outputfunctions.F_Pressure)
+                        else if (u16 == (UInt16)Declarations.Outputfunctions._AreaValve)
                         {
                              funktionstring = funktionstring + " " + wshinst.AreaName[wshinst.OutputLst[cntr].portIndex -1];
                         }
-                        else if ((u16 == (UInt16)Declarations.Outputfunctions.F_VO_Pump) || (u16 == (UInt16)Declarations.Outputfunctions.F_Signalization))
+                        else if ((u16 == (UInt16)Declarations.Outputfunctions._ProgramFinished) || (u16 == (UInt16)Declarations.Outputfunctions._ProgramActive))
                         {
                             funktionstring = funktionstring + " " + findProgramString((byte)cntr, true);
                         }
 
-                        else if (u16 == (UInt16)Declarations.Outputfunctions.F_Air_Injection) {
+                        else if (u16 == (UInt16)Declarations.Outputfunctions._ExternalRelease) {
 
                             for (UInt16 p = 0; p < washintall.WashPrograms.Count; p++) {
 
@@ -202,19 +202,19 @@ namespace HybridFoamaticUserInterface
 
                         if (washintall.InputLst[cntr].portActive) {
                             u16 = washintall.InputLst[cntr].portFunction;
-                            if (u16 == (UInt16)Declarations.Inputfunctions.F_Pressure) {
+                            if (u16 == (UInt16)Declarations.Inputfunctions._ExternalActivation) {
                                 funktionstring = funktionstring + " " + washintall.AreaName[washintall.InputLst[cntr].portIndex - 1];
                             }
 
-                            else if ((u16 == (UInt16)Declarations.Inputfunctions.F_Rinse)
-                              || (u16 == (UInt16)Declarations.Inputfunctions.F_Program_Selection)
-                              || (u16 == (UInt16)Declarations.Inputfunctions.F_Program_Selector)
-                              || (u16 == (UInt16)Declarations.Inputfunctions.F_Chemical_Valve)
+                            else if ((u16 == (UInt16)Declarations.Inputfunctions._ReleaseProgram)
+                              || (u16 == (UInt16)Declarations.Inputfunctions._ReleaseHold)
+                              || (u16 == (UInt16)Declarations.Inputfunctions._StopProgram)
+                              || (u16 == (UInt16)Declarations.Inputfunctions._Pause)
                               ) {
                                 funktionstring = funktionstring + " " + findProgramString((byte)cntr, false);
                             }
 
-                            else if (u16 == (UInt16)Declarations.Inputfunctions.F_Product_Selection) {
+                            else if (u16 == (UInt16)Declarations.Inputfunctions._StartProgram) {
                                 for (UInt16 p = 0; p < washintall.WashPrograms.Count; p++) {
                                     
                                     if ( washintall.WashPrograms[p].ProgramID == washintall.InputLst[cntr].portIndex) {
@@ -224,9 +224,9 @@ namespace HybridFoamaticUserInterface
                                     }
                                 }
                             }
-                            else if ((u16 == (UInt16)Declarations.Inputfunctions.F_Stop_All_Washes)
-                                    || (u16 == (UInt16)Declarations.Inputfunctions.F_Temp_St_Dr)
-                                      || (u16 == (UInt16)Declarations.Inputfunctions.F_Perm_St_Dr)){
+                            else if ((u16 == (UInt16)Declarations.Inputfunctions._LowLevelProduct)
+                                    || (u16 == (UInt16)Declarations.Inputfunctions._ProductRecognition)
+                                      || (u16 == (UInt16)Declarations.Inputfunctions._EmptyCan)){
                                 funktionstring = funktionstring + " " +
                                     washintall.ProductName[washintall.InputLst[cntr].portIndex - 1];
                             }

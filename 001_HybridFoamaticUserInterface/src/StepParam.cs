@@ -247,12 +247,12 @@ namespace HybridFoamaticUserInterface
                 switch (actType)
                 {
                     // RINSE!
-                    case (ushort) WashActionItem.ActionTypes.BrushRinse:
-                    case (ushort) WashActionItem.ActionTypes.Rinse:
+                    case (ushort) Declarations.WashActions._DeActivateOutput:
+                    case (ushort) Declarations.WashActions._ActivateOutput:
                         int rinseAction = washAct.Actions[iii].ActionParameter;
                         switch (rinseAction)
                         {
-                            case (int) WashActionItem.RinseActions.AreasTime:  // Areas and time
+                            case (int) Declarations.Outputfunctions._AreaValve:  // Areas and time
                                 cboAreaA.Items.Clear();
                                 cboAreaB.Items.Clear();
                                 cboAreaC.Items.Clear();
@@ -275,8 +275,8 @@ namespace HybridFoamaticUserInterface
 
                                 break;
 
-                            case (int) WashActionItem.RinseActions.PressureTime:  // Pressure and time
-                            case (int) WashActionItem.RinseActions.VarHighpressTime:  // v_high-press.
+                            case (int) Declarations.Outputfunctions._RinseValve:  // Pressure and time
+                            case (int) Declarations.Outputfunctions._ProductWaterValve:  // v_high-press.
                                 
                                 // Pressure is enabled here only if an earlier action has not
                                 // already enabled the product group.
@@ -292,7 +292,7 @@ namespace HybridFoamaticUserInterface
 
                                 break;
 
-                            case (int) WashActionItem.RinseActions.ProductPressTime:  // Product pressure and time
+                            case (int) Declarations.Outputfunctions._ProductValve:  // Product pressure and time
 
                                 cboProduct1.Items.Clear();
                                 cboProduct2.Items.Clear();
@@ -343,11 +343,11 @@ namespace HybridFoamaticUserInterface
                         }
                         break;
 
-                    case (ushort) WashActionItem.ActionTypes.TimerBrush:  // Timer
+                    case (ushort) Declarations.WashActions._WaitStepTime:  // Timer
                         grbTime.Enabled = true;
                         break;
 
-                    case (ushort) WashActionItem.ActionTypes.Dosing:  // Detergent dosing
+                    case (ushort) Declarations.WashActions._WaitForInput:  // Detergent dosing
                         // An ActionParameter of 1 means dosing by area. Other values leave the
                         // area group unchanged.
                         if (washAct.Actions[iii].ActionParameter == 1) // Dose by area

@@ -23,7 +23,7 @@ namespace HybridFoamaticUserInterface
         {
             if (ActItem.Actions.Count < 32)
             {
-                if (actid != (ushort)Declarations.WashActions._ActionDelay)
+                if (actid != (ushort)Declarations.WashActions._WaitStepTime)
                 {
                     WashActionForm waForm = new WashActionForm(actid);
                     if (waForm.ShowDialog() == DialogResult.OK)
@@ -55,7 +55,7 @@ namespace HybridFoamaticUserInterface
                 }
                 else
                 {
-                    if (actid != (ushort)Declarations.WashActions._ActionDelay)
+                    if (actid != (ushort)Declarations.WashActions._WaitStepTime)
                     {
                         WashActionForm waForm = new WashActionForm(actid);
                         if (waForm.ShowDialog() == DialogResult.OK)

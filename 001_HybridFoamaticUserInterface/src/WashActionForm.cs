@@ -69,8 +69,8 @@ namespace HybridFoamaticUserInterface
                     txtPortSubFunction.Visible = true;
                     lblSec.Visible = true;
                     break;
-                case (ushort)Declarations.WashActions._PortDown:
-                case (ushort)Declarations.WashActions._PortUp:
+                case (ushort)Declarations.WashActions._DeActivateOutput:
+                case (ushort)Declarations.WashActions._ActivateOutput:
                     // Only output functions with a value of 7 or less are listed, in enum value
                     // order, so combo positions follow that order.
                     foreach (int a in Enum.GetValues(typeof(Declarations.Outputfunctions)))
@@ -80,7 +80,7 @@ namespace HybridFoamaticUserInterface
                     }
                     this.cboPortParam.Visible = true;
                     break;
-                case (ushort)Declarations.WashActions._WaitUntil:
+                case (ushort)Declarations.WashActions._WaitForInput:
                     // Only input function 1 is offered.
                     for(int a = 1; a < 2; a++)
                         cboPortParam.Items.Add(Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), a)));
@@ -100,8 +100,8 @@ namespace HybridFoamaticUserInterface
                     // Setting Text raises TextChanged, which validates the value and enables OK.
                     txtPortSubFunction.Text = wa.ActionParameter.ToString();
                     break;
-                case (ushort)Declarations.WashActions._PortDown:
-                case (ushort)Declarations.WashActions._PortUp:
+                case (ushort)Declarations.WashActions._DeActivateOutput:
+                case (ushort)Declarations.WashActions._ActivateOutput:
                     // Maps the stored function value back to a list position. Values below 6 shift
                     // by 1 (3 becomes 2), and higher values shift by 2 (7 becomes 5). Setting
                     // SelectedIndex raises SelectedIndexChanged, which copies the value into
@@ -111,7 +111,7 @@ namespace HybridFoamaticUserInterface
                     else
                         cboPortParam.SelectedIndex = wa.ActionParameter - 2;
                     break;
-                case (ushort)Declarations.WashActions._WaitUntil:
+                case (ushort)Declarations.WashActions._WaitForInput:
                         cboPortParam.SelectedIndex = wa.ActionParameter - 1;
                     break;
             }
@@ -123,12 +123,12 @@ namespace HybridFoamaticUserInterface
             {
                 // Turns the list position back into an enum value by GetValues order, so position
                 // i is the i-th value.
-                case (ushort)Declarations.WashActions._WaitUntil:
+                case (ushort)Declarations.WashActions._WaitForInput:
                     var Indexitem = Enum.GetValues(typeof(Declarations.Inputfunctions)).Cast<Declarations.Inputfunctions>().ToList();
                     ActItem.ActionParameter = (short)Indexitem[cboPortParam.SelectedIndex];
                     break;
-                case (ushort)Declarations.WashActions._PortDown:
-                case (ushort)Declarations.WashActions._PortUp:
+                case (ushort)Declarations.WashActions._DeActivateOutput:
+                case (ushort)Declarations.WashActions._ActivateOutput:
                     var item = Enum.GetValues(typeof(Declarations.Outputfunctions)).Cast<Declarations.Outputfunctions>().ToList();
                     ActItem.ActionParameter = (short)item[cboPortParam.SelectedIndex];
                     break;

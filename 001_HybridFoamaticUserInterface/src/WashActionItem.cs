@@ -27,13 +27,13 @@ namespace HybridFoamaticUserInterface
                 default:
                     cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Outputfunctions), ActionParameter));
                     break;
-                case (ushort)Declarations.WashActions.INPUT:
+                case (ushort)Declarations.WashActions._WaitForInput:
                     cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), ActionParameter));
                     break;
-                case (ushort)Declarations.WashActions.WAIT:
+                case (ushort)Declarations.WashActions._ActionPause:
                     cmdString[2] = Convert.ToString(ActionParameter);
                     break;
-                case (ushort)Declarations.WashActions.RINSE:
+                case (ushort)Declarations.WashActions._WaitStepTime:
                     cmdString[2] = "-";
                     break;
             }

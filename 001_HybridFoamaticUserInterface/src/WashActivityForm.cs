@@ -97,7 +97,7 @@ namespace HybridFoamaticUserInterface
             WaitForInputButton1 = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
             // The Tag holds the WashActions value as ushort; it is the data a click adds, the text
             // a drag carries, and the enum name used to look up the tooltip text.
-            WaitForInputButton1.Tag = (ushort)Declarations.WashActions.WaitforInput;
+            WaitForInputButton1.Tag = (ushort)Declarations.WashActions._WaitForInput;
             WaitForInputButton1.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Input;
             WaitForInputButton1.Location = new Point(PressureControlCheckbox.Location.X, ActivityList.Location.Y + ActivityList.Height - WaitForInputButton1.Height);
             WaitForInputButton1.InvertColors();
@@ -106,7 +106,7 @@ namespace HybridFoamaticUserInterface
             Controls.Add(WaitForInputButton1);
 
             FlatStyleButton SequenceContOffBtn = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            SequenceContOffBtn.Tag = (ushort)Declarations.WashActions.SequenceControlOff;
+            SequenceContOffBtn.Tag = (ushort)Declarations.WashActions._DeActivateOutput;
             SequenceContOffBtn.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.DeactOutput;
             SequenceContOffBtn.Location = new Point(PressureControlCheckbox.Location.X, WaitForInputButton1.Location.Y - SequenceContOffBtn.Height - Convert.ToInt32(6 * Declarations.dpiScale));
             toolTip1.SetToolTip(SequenceContOffBtn, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), SequenceContOffBtn.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
@@ -114,7 +114,7 @@ namespace HybridFoamaticUserInterface
             Controls.Add(SequenceContOffBtn);
 
             FlatStyleButton btnSeqCont = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            btnSeqCont.Tag = (ushort)Declarations.WashActions.SequenceControl;
+            btnSeqCont.Tag = (ushort)Declarations.WashActions._ActivateOutput;
             btnSeqCont.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.ActOutput;
             btnSeqCont.Location = new Point(PressureControlCheckbox.Location.X, SequenceContOffBtn.Location.Y - btnSeqCont.Height - Convert.ToInt32(6 * Declarations.dpiScale));
             toolTip1.SetToolTip(btnSeqCont, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnSeqCont.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
@@ -122,7 +122,7 @@ namespace HybridFoamaticUserInterface
             Controls.Add(btnSeqCont);
 
             FlatStyleButton btnPause = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            btnPause.Tag = (ushort)Declarations.WashActions.Pause;
+            btnPause.Tag = (ushort)Declarations.WashActions._ActionPause;
             btnPause.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Pause;
             // Pause sits beside SequenceControlOff, and Wait beside SequenceControl, forming a
             // two-column grid.
@@ -133,7 +133,7 @@ namespace HybridFoamaticUserInterface
             Controls.Add(btnPause);
 
             FlatStyleButton btnWait = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            btnWait.Tag = (ushort)Declarations.WashActions.Wait;
+            btnWait.Tag = (ushort)Declarations.WashActions._WaitStepTime;
             btnWait.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Wait;
             btnWait.Location = new Point(btnPause.Location.X, btnSeqCont.Location.Y);
             btnWait.InvertColors();
@@ -203,7 +203,7 @@ namespace HybridFoamaticUserInterface
             // Wait actions cannot be edited; the same rule hides the Edit menu entry in
             // ActivityList_MouseUp, and this check repeats it in case the handler is reached
             // another way.
-            if (ActivityList.SelectedItems.Count > 0 && ActItem.Actions[ActivityList.SelectedIndices[0]].ActionType != (ushort)Declarations.WashActions.Wait)
+            if (ActivityList.SelectedItems.Count > 0 && ActItem.Actions[ActivityList.SelectedIndices[0]].ActionType != (ushort)Declarations.WashActions._WaitStepTime)
             {
                 washaction = new WashAction(ActItem);
                 washaction.EditAction(ActivityList.SelectedIndices[0]);
@@ -271,7 +271,7 @@ namespace HybridFoamaticUserInterface
                     // SelectedIndices[0] indexes ActItem.Actions directly, so list rows must stay
                     // in the same order as the actions; UpdateListview keeps this only while
                     // ToListViewItem never returns null.
-                    if (ActItem.Actions[ActivityList.SelectedIndices[0]].ActionType == (ushort)Declarations.WashActions.Wait)
+                    if (ActItem.Actions[ActivityList.SelectedIndices[0]].ActionType == (ushort)Declarations.WashActions._WaitStepTime)
                     {
                         editToolStripMenuItem.Visible = false;
                     }

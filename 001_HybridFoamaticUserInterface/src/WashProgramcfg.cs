@@ -8,7 +8,6 @@ namespace HybridFoamaticUserInterface
 
     using Modbus;
     
-    using TQAMODbus;
     
     #endregion
     

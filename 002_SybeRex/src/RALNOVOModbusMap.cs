@@ -13,8 +13,6 @@ namespace SybeRex
 
     using Modbus;
     using Modbus.Device;
-    using Modbus.Message;
-    using Modbus.Utility;
 
     public class RALNOVOModbusMap
     {
