@@ -1,0 +1,7 @@
+namespace PlcStandIn
+{
+    static class Program
+    {
+        static void Main() { }
+    }
+}
