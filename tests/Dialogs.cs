@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HybridFoamaticUserInterface;
 using Xunit;
@@ -39,7 +40,9 @@ namespace Tests
         /// <summary>Closes the next message box (a modal form that is no form of the program), keeping its text.</summary>
         public static Dialogs CloseMessageBox(Action<string> text = null)
         {
-            return Answer<Form>(f => { text?.Invoke(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Close(); },
+            // Mono paints a message box's text itself and keeps it in msgbox_text, not in a control.
+            return Answer<Form>(f => { text?.Invoke(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)
+                .Prepend((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)))); f.Close(); },
                 f => f.GetType().Namespace != typeof(Form1).Namespace);
         }
 
