@@ -52,7 +52,7 @@ namespace HybridFoamaticUserInterface
             btnOption.BackColor = BackColor;
             // The language must be set before the flat buttons below are built, because they read
             // their text from Lang.rm when they are created.
-            Lang.changeLanguage(0);
+            Lang.changeLanguage(Properties.Settings.Default.ActiveLanguage);
 
             btnNewFoamatic = new FlatStyleButton(Lang.rm.GetString("MainSetupText"));
             btnNewFoamatic.Click += btnInitialSetup_Click;
@@ -143,12 +143,13 @@ namespace HybridFoamaticUserInterface
             Options newOptionsForm = new Options(Navigation.FormCenterLocation1(this));
             this.Hide();
             // Settings are saved only on OK. The picture is then refreshed from
-            // Declarations.LogoImage.
+            // Declarations.LogoImage, and the button texts from the language chosen.
             if (newOptionsForm.ShowDialog() == DialogResult.OK)
             {
                 Properties.Settings.Default.Save();
                 //Activate or deactivate Weltarix logo
                 pictureBox1.Image = Declarations.LogoImage;
+                refreshtext();
             }
             this.Location = Navigation.CenterForm(this, newOptionsForm);
             this.Show();
