@@ -13,6 +13,7 @@ namespace Tests
             HybridFoamaticUserInterface.Properties.Settings.Default.ActiveLanguage = 0;
             using (Form1 form = new Form1())
             {
+                form.Show();
                 string[] texts = form.Controls.OfType<FlatStyleButton>().Select(b => b.Text).ToArray();
                 Assert.Equal(new[] { "Setup", "Change settings" }, texts);
                 Assert.Contains(form.Controls.OfType<Button>(), b => b.Name == "btnOption" && b.Visible);
