@@ -161,6 +161,15 @@ namespace HybridFoamaticUserInterface
             Controls.Add(lblStatus);
 
             SetState((Declarations.MachineState)machineState);
+            // OK has a handler of its own in state 0 only; in state 3 it just closes with OK.
+            if (state == Declarations.MachineState.SelectNewMachine)
+            {
+                btnConfirm.Click += new EventHandler(btnOK_Click);
+            }
+            else
+            {
+                btnConfirm.DialogResult = DialogResult.OK;
+            }
         }
 
         private Label TitleLabel(string text, int x)
@@ -209,8 +218,7 @@ namespace HybridFoamaticUserInterface
         }
 
         /// <summary>
-        /// Shows the controls of the given state. OK has its own handler in state 0 only; in state
-        /// 3 it closes with OK. State 3 offers Back instead of Cancel.
+        /// Shows the controls of the given state. State 3 offers Back instead of Cancel.
         /// </summary>
         private void SetState(Declarations.MachineState newState)
         {
@@ -224,20 +232,15 @@ namespace HybridFoamaticUserInterface
             btnSaveFile.Visible = btnSavePLC.Visible = state == Declarations.MachineState.SaveDownload;
 
             btnConfirm.Visible = select || state == Declarations.MachineState.SaveDownload;
-            btnConfirm.Click -= btnOK_Click;
-            btnConfirm.DialogResult = DialogResult.None;
-            if (select)
-            {
-                btnConfirm.Click += btnOK_Click;
-            }
-            else
-            {
-                btnConfirm.DialogResult = DialogResult.OK;
-            }
             btnCancel.Text = Lang.rm.GetString(state == Declarations.MachineState.SaveDownload ? "Back" : "Cancel");
 
-            lblStatus.Visible = btnGetPLC.Visible || btnSavePLC.Visible;
-            lblStatus.Text = Properties.Settings.Default.ShowIPaddress ? Lang.rm.GetString("OptionIPadr") + " " + Properties.Settings.Default.LastUsedIPAddress : "";
+            lblStatus.Visible = (state == Declarations.MachineState.EditExistingSetup) || (state == Declarations.MachineState.SaveDownload);
+            lblStatus.Text = AddressText();
+        }
+
+        private string AddressText()
+        {
+            return Properties.Settings.Default.ShowIPaddress ? Lang.rm.GetString("OptionIPadr") + " " + Properties.Settings.Default.LastUsedIPAddress : "";
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -431,7 +434,7 @@ namespace HybridFoamaticUserInterface
                     return;
                 }
                 EnableChoices(true);
-                lblStatus.Text = "";
+                lblStatus.Text = AddressText();
                 if (state == Declarations.MachineState.SaveDownload)
                 {
                     MessageBox.Show(Lang.rm.GetString("AllDataSend"), Lang.rm.GetString("Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
