@@ -284,7 +284,7 @@ namespace HybridFoamaticUserInterface
                 else selIndex = ProgramItemListview.Items.Count;
 
                 UInt16 tmpshrtstep = Convert.ToUInt16(e.Data.GetData(DataFormats.Text));
-                if (washStep.AddStep(program, washInstallation.WashActivities[tmpshrtstep], selIndex))
+                if (washStep.AddStep(program, washInstallation.WashActivities.Find(x => x.ActivityID == tmpshrtstep), selIndex))
                 {
                     updatelistview1();
                 }
