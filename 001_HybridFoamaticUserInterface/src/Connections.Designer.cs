@@ -358,6 +358,8 @@ namespace HybridFoamaticUserInterface
             }
             catch (Exception) 
             {
+                btnPrint.Visible = true;
+                btnClose.Visible = true;
                 MessageBox.Show(Lang.rm.GetString("PrinterError"), Lang.rm.GetString("Print"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
