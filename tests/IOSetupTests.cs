@@ -89,6 +89,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ZoneValvePickerOffersTheFirmwaresAreasInDanishToo()
+        {
+            int firmware = HybridFoamaticUserInterface.Properties.Settings.Default.PlcFirmwareIdx;
+            List<int> offered = new List<int>();
+            try
+            {
+                Lang.changeLanguage(1);
+                // Firmware 10xxx (index 0) has 20 areas, 11xxx has 32.
+                foreach (int idx in new[] { 0, 1 })
+                {
+                    HybridFoamaticUserInterface.Properties.Settings.Default.PlcFirmwareIdx = idx;
+                    using (IOsetup io = Open(Installation()))
+                    using (Dialogs.Answer<AreaSelect>(f => { offered.Add(f.cboIndex.Items.Count); Click(f, Lang.rm.GetString("Cancel")); }))
+                        Click(io, Lang.rm.GetString("IOAddZoneValve"));
+                }
+            }
+            finally
+            {
+                HybridFoamaticUserInterface.Properties.Settings.Default.PlcFirmwareIdx = firmware;
+                Dialogs.English();
+            }
+            Assert.Equal(new[] { 20, 32 }, offered);
+        }
+
+        [Fact]
         public void PortEditorChangesAnAreaATimeoutAndDeletesAPort()
         {
             InstallationParam inst = Installation();

@@ -150,6 +150,22 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ProgramCopiedRightAfterIOSetupIsInTheSetupWithAButton()
+        {
+            using (WashProgramSetup setup = Setup(new InstallationParam(true) { MachineType = 1, NoOfProducts = 2 }))
+            {
+                using (Dialogs.Answer<IOsetup>(io => io.btnDone.PerformClick()))
+                    Field<FlatStyleButton>(setup, "btnIOSetup").PerformClick();
+                Press(Button(setup, 1, program: true), MouseButtons.Right);
+                Field<ToolStripMenuItem>(setup, "toolStripProgramCopy").PerformClick();
+
+                Assert.Equal(new ushort[] { 1, 2 }, setup.WashInstallation.WashPrograms.Select(p => p.ProgramID));
+                // Activity 2's button and the copy's.
+                Assert.Equal(2, setup.Controls.OfType<FlatStyleButton>().Count(b => ((ushort)2).Equals(b.Tag)));
+            }
+        }
+
         /// <summary>Which groups the step dialog asks for: Time, Pressure (from its first choice, or locked at a value), Product, Areas.</summary>
         private static string Asks(StepParam s)
         {

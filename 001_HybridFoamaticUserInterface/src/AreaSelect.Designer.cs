@@ -71,7 +71,7 @@ namespace HybridFoamaticUserInterface
             this.Size = new System.Drawing.Size(cboIndex.Width + 4 * defXdist, Convert.ToInt32(Declarations.dpiScale * 110f));
             cboIndex.Items.Clear();
             cboIndex.Location = new Point(lblIndex.Location.X, lblIndex.Location.Y + lblIndex.Height + Convert.ToInt32(Declarations.dpiScale * 6.0f));
-            if ((Properties.Settings.Default.PlcFirmwareIdx == 0) && (type == "Area"))
+            if ((Properties.Settings.Default.PlcFirmwareIdx == 0) && (type == Lang.rm.GetString("Area")))
             {
                 count = 20;
             }

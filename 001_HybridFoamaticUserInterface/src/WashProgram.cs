@@ -484,6 +484,7 @@ namespace HybridFoamaticUserInterface
         {
             this.washInstallation = washInstallation;
             this.frmCenter = ParentCenterLocation;
+            FrmWashprglocCenter = ParentCenterLocation;
         }
 
         /// <summary>

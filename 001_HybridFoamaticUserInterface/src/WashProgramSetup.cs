@@ -432,6 +432,7 @@ namespace HybridFoamaticUserInterface
             if (frmiosetup.ShowDialog() == DialogResult.OK)
             {
                 washInstallation = wiconf;
+                updateForm();
             }
             Location = Navigation.CenterForm(this, frmiosetup);
             Show();
