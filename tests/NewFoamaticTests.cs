@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using HybridFoamaticUserInterface;
@@ -118,6 +119,14 @@ namespace Tests
                 Assert.Contains(Lang.rm.GetString("NotAllItemsCompleted"), text);
 
                 count.SelectedIndex = 1;
+                wizard.Controls.OfType<TextBox>().Single().Text = "";
+                text = null;
+                using (Dialogs.CloseMessageBox(t => text = t))
+                    Click(wizard, "OK");
+                Assert.Contains(Lang.rm.GetString("InvalidName"), text);
+                Assert.Null(wizard.washProgramParam);
+
+                wizard.Controls.OfType<TextBox>().Single().Text = "Line 7";
                 Click(wizard, "OK");
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);
                 InstallationParam setup = wizard.washProgramParam;
@@ -153,6 +162,28 @@ namespace Tests
                 Settings.Default.DefaultFileLocation = folder;
                 Settings.Default.Save();
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CancelInChangeWashProgramsLeavesTheSetupAsItWas()
+        {
+            InstallationParam setup = Sample();
+            string before = Describe(setup);
+            using (NewFoamatic wizard = Shown(new NewFoamatic(2, setup, Point.Empty)))
+            {
+                using (Dialogs.Answer<WashProgramSetup>(f =>
+                {
+                    Button program = f.Controls.OfType<FlatStyleButton>().Last(b => ((ushort)3).Equals(b.Tag));
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(program, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0) });
+                    using (Dialogs.Answer<Form>(m => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()))
+                        ((ToolStripMenuItem)f.GetType().GetField("toolStripProgramRemove", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                    Assert.Single(f.WashInstallation.WashPrograms);
+                    Click(f, "Cancel");
+                }))
+                    Click(wizard, "ChangeWashProgram");
+                Assert.Equal(before, Describe(wizard.washProgramParam));
             }
         }
 
@@ -194,6 +225,14 @@ namespace Tests
                 using (PlcServer plc = new PlcServer(502))
                 {
                     plc.Start();
+                    // A setup of the same PLC with more products went before: only this one's come back.
+                    InstallationParam more = new InstallationParam(original) { NoOfProducts = 4 };
+                    more.ProductName[3] = "Old";
+                    using (NewFoamatic send = Shown(new NewFoamatic(3, more, Point.Empty)))
+                    {
+                        Click(send, "SaveSetupToPLC");
+                        WaitForMessage();
+                    }
                     using (NewFoamatic send = Shown(new NewFoamatic(3, original, Point.Empty)))
                     {
                         Click(send, "SaveSetupToPLC");

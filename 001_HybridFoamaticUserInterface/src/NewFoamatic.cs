@@ -235,12 +235,14 @@ namespace HybridFoamaticUserInterface
             btnCancel.Text = Lang.rm.GetString(state == Declarations.MachineState.SaveDownload ? "Back" : "Cancel");
 
             lblStatus.Visible = (state == Declarations.MachineState.EditExistingSetup) || (state == Declarations.MachineState.SaveDownload);
-            lblStatus.Text = AddressText();
+            lblStatus.Text = StatusText();
         }
 
-        private string AddressText()
+        /// <summary>The PLC address (when the options show it), with the link's message under it.</summary>
+        private string StatusText(string message = "")
         {
-            return Properties.Settings.Default.ShowIPaddress ? Lang.rm.GetString("OptionIPadr") + " " + Properties.Settings.Default.LastUsedIPAddress : "";
+            string address = Properties.Settings.Default.ShowIPaddress ? Lang.rm.GetString("OptionIPadr") + " " + Properties.Settings.Default.LastUsedIPAddress : "";
+            return (address + Environment.NewLine + message).Trim();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -250,13 +252,19 @@ namespace HybridFoamaticUserInterface
                 MessageBox.Show(Lang.rm.GetString("NotAllItemsCompleted"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            InstallationParam setup = new InstallationParam(true);
+            setup.Name = txtName.Text;
+            // The name refuses an empty text with a warning of its own; the wizard stays on this page.
+            if (setup.Name != txtName.Text)
+            {
+                return;
+            }
             int type = Convert.ToInt32(Enum.Parse(typeof(Declarations.MachineType), (string)cboType.SelectedItem));
-            washProgramParam = new InstallationParam(true);
-            washProgramParam.Name = txtName.Text;
-            washProgramParam.MachineType = (ushort)type;
-            washProgramParam.NoOfProducts = Convert.ToByte(cboProducts.SelectedItem);
-            washProgramParam.AreaNo = (byte)Declarations.AreaNo;
-            washProgramParam.MaxSatPress = Declarations.MaxPress(type);
+            setup.MachineType = (ushort)type;
+            setup.NoOfProducts = Convert.ToByte(cboProducts.SelectedItem);
+            setup.AreaNo = (byte)Declarations.AreaNo;
+            setup.MaxSatPress = Declarations.MaxPress(type);
+            washProgramParam = setup;
             DialogResult = DialogResult.OK;
         }
 
@@ -320,14 +328,15 @@ namespace HybridFoamaticUserInterface
 
         private void btnChangeWashProgram_Click(object sender, EventArgs e)
         {
-            WashProgramSetup washprgm = new WashProgramSetup(washProgramParam, Navigation.FormCenterLocation1(this));
+            // The wash program setup works on a copy, taken back on OK only.
+            WashProgramSetup washprgm = new WashProgramSetup(new InstallationParam(washProgramParam), Navigation.FormCenterLocation1(this));
             Hide();
             if (washprgm.ShowDialog() == DialogResult.OK)
             {
+                // Its IO setup button may have put a new instance in place of the one it was given.
+                washProgramParam = washprgm.WashInstallation;
                 DialogResult = DialogResult.OK;
             }
-            // Its IO setup button may have put a new instance in place of the one it was given.
-            washProgramParam = washprgm.WashInstallation;
             Location = Navigation.CenterForm(this, washprgm);
             Show();
         }
@@ -400,7 +409,7 @@ namespace HybridFoamaticUserInterface
         private void plc_onProcess(object sender, EventArgs e)
         {
             string message = ((RALNOVOModbusMap)sender).Messages;
-            OnUiThread(sender, () => lblStatus.Text = message);
+            OnUiThread(sender, () => lblStatus.Text = StatusText(message));
         }
 
         private void plc_onError(object sender, EventArgs e)
@@ -417,7 +426,7 @@ namespace HybridFoamaticUserInterface
                     return;
                 }
                 plcFailed = true;
-                lblStatus.Text = message;
+                lblStatus.Text = StatusText(message);
                 EnableChoices(true);
                 MessageBox.Show(Lang.rm.GetString("CommunicationError") + Environment.NewLine + Lang.rm.GetString("ErrorCode") + ": " + code +
                                 Environment.NewLine + message, Lang.rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -434,7 +443,7 @@ namespace HybridFoamaticUserInterface
                     return;
                 }
                 EnableChoices(true);
-                lblStatus.Text = AddressText();
+                lblStatus.Text = StatusText();
                 if (state == Declarations.MachineState.SaveDownload)
                 {
                     MessageBox.Show(Lang.rm.GetString("AllDataSend"), Lang.rm.GetString("Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -452,8 +461,8 @@ namespace HybridFoamaticUserInterface
 
         /// <summary>
         /// Puts the setup into the link: activities as blocks 1..10 and programs as files 1..16
-        /// (empty ones clear what the PLC held under an ID no longer used), the names of the unit's
-        /// products, the area names, the unit itself, and the IO configuration.
+        /// (empty ones clear what the PLC held under an ID no longer used), the product names (empty
+        /// above the unit's products, for the same reason), the area names, the unit itself, and the IO configuration.
         /// </summary>
         private void ToPlc(InstallationParam inst, RALNOVOModbusMap map)
         {
@@ -501,9 +510,9 @@ namespace HybridFoamaticUserInterface
             }
 
             FileMAPCollection products = new FileMAPCollection(1);
-            for (ushort n = 1; n <= inst.NoOfProducts; n++)
+            for (ushort n = 1; n <= Declarations.PRODUCTNO; n++)
             {
-                products.FileMAPs.Add(new ArrayFileMAP(n, inst.ProductName[n - 1]));
+                products.FileMAPs.Add(new ArrayFileMAP(n, n <= inst.NoOfProducts ? inst.ProductName[n - 1] : ""));
             }
             FileMAPCollection areas = new FileMAPCollection(2);
             for (ushort n = 1; n <= Declarations.AreaNo; n++)
@@ -548,7 +557,7 @@ namespace HybridFoamaticUserInterface
             inst.MaxSatPress = map.Cmd2File32 ? machine.PanelPresScalType : Declarations.MaxPress(machine.MachineType);
             inst.AreaNo = (byte)Declarations.AreaNo;
 
-            // Only the unit's products are sent, so the names that come back give their number.
+            // Products above the unit's are sent with no name, so the names that come back give their number.
             foreach (ArrayFileMAP file in map.fileMAPCollection.Single(x => x.command == 1).FileMAPs.Where(x => x.FileName != ""))
             {
                 inst.ProductName[file.FileID - 1] = file.FileName;

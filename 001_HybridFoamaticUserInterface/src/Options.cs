@@ -15,7 +15,8 @@ namespace HybridFoamaticUserInterface
         private int defXdist = Convert.ToInt32(Declarations.dpiScale * 6.0f);
         private int defYdist = Convert.ToInt32(Declarations.dpiScale * 6.0f);
         private int rowHeight = Convert.ToInt32(Declarations.dpiScale * 28.0f);
-        private int labelWidth = Convert.ToInt32(Declarations.dpiScale * 160.0f);
+        // Wide enough for the longest option text in English and Danish.
+        private int labelWidth = Convert.ToInt32(Declarations.dpiScale * 250.0f);
 
         private Font optionFont = new Font(Declarations.StandardFont.FontFamily, 9f, FontStyle.Regular);
 
