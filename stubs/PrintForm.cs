@@ -1,6 +1,7 @@
 // Small replacement for Microsoft.VisualBasic.PowerPacks.Printing.PrintForm, which these
-// machines lack. It draws the form's client area to a bitmap and prints that bitmap through a
-// PrintDocument with the given printer settings, scaled to fit the page.
+// machines lack. It copies the form's client area (or the whole window) as it is on screen to a
+// bitmap and prints that bitmap through a PrintDocument with the given printer settings, scaled to
+// fit the page.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -16,11 +17,20 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
 
         public void Print(Form form, PrintOption printOption)
         {
-            Size size = printOption == PrintOption.ClientAreaOnly ? form.ClientSize : form.Size;
+            bool clientArea = printOption == PrintOption.ClientAreaOnly;
+            Size size = clientArea ? form.ClientSize : form.Size;
+            Point origin = clientArea ? form.PointToScreen(Point.Empty) : form.Location;
             using (Bitmap image = new Bitmap(size.Width, size.Height))
             using (PrintDocument document = new PrintDocument())
             {
-                form.DrawToBitmap(image, new Rectangle(Point.Empty, form.Size));
+                // From the screen: under Mono, DrawToBitmap paints the form alone and none of its controls.
+                // The print dialog that has just closed must be gone from the screen first.
+                Application.DoEvents();
+                form.Refresh();
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    graphics.CopyFromScreen(origin, Point.Empty, size);
+                }
                 document.PrinterSettings = PrinterSettings;
                 document.DefaultPageSettings.Landscape = PrinterSettings.DefaultPageSettings.Landscape;
                 document.PrintPage += (sender, e) =>
