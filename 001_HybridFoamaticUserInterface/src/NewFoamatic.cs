@@ -462,7 +462,8 @@ namespace HybridFoamaticUserInterface
         /// <summary>
         /// Puts the setup into the link: activities as blocks 1..10 and programs as files 1..16
         /// (empty ones clear what the PLC held under an ID no longer used), the product names (empty
-        /// above the unit's products, for the same reason), the area names, the unit itself, and the IO configuration.
+        /// above the unit's products, for the same reason), the area names, the unit itself, and the
+        /// IO configuration.
         /// </summary>
         private void ToPlc(InstallationParam inst, RALNOVOModbusMap map)
         {
