@@ -119,7 +119,7 @@ namespace Tests
         [Fact]
         public void DanishChosenAndOkGivesTheMainWindowDanishTexts()
         {
-            S.ActiveLanguage = 0;
+            S.ActiveLanguage = 0; S.LastUsedIPAddress = "127.0.0.1";
             string[] texts;
             using (Form1 form = new Form1())
             {
