@@ -85,7 +85,16 @@ namespace Tests
                 Assert.Equal(new[] { "5:7:3:0", "6:11:0:0", "14:7:1:0" }, Ports(inst.OutputLst));
                 Assert.Equal(new[] { "4:2:1:0" }, Ports(inst.InputLst));
                 Assert.Contains(All(io).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()), i => i.Text == inst.AreaName[2]);
+                // Each item shows its function's icon.
+                Assert.DoesNotContain(All(io).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()), i => i.ImageIndex < 0);
             }
+        }
+
+        [Fact]
+        public void Plc11000CheckReportsAnUnsupportedFunctionOnTheLastOutputToo()
+        {
+            List<IOPortItem> outputs = new List<IOPortItem> { new IOPortItem(), new IOPortItem(15) };
+            Assert.Equal("\"" + Lang.rm.GetString("_ErrorINV") + "\"" + Environment.NewLine, new VersionControl().verifyOutputs_11(11000, outputs));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using PlcStandIn;
 using SybeRex;
@@ -111,6 +112,38 @@ namespace Tests
                 Assert.Equal(send.InputIndexConfig, get.InputIndexConfig);
                 Assert.Equal(send.InputIndexPauseTimeout, get.InputIndexPauseTimeout);
                 Assert.Equal(3, get.NumberOfSlaveUnits);
+
+                // A second read into the same collection gives one group a command again.
+                Assert.Equal("onGet 102", Run(get, plc.Port, false));
+                Assert.Equal(new ushort[] { 1, 2, 10 }, get.fileMAPCollection.Select(g => g.command));
+            }
+        }
+
+        [Fact]
+        public void ReadThatIsCancelledOrOutlastsTheMainTimeoutEndsWithOnError()
+        {
+            using (PlcServer plc = new PlcServer(0))
+            {
+                plc.Start();
+                // Cancelled while the link waits for its progress handler.
+                RALNOVOModbusMap map = new RALNOVOModbusMap { IPAddress = "127.0.0.1", Port = plc.Port };
+                ManualResetEvent waiting = new ManualResetEvent(false), release = new ManualResetEvent(false);
+                List<int> codes = new List<int>();
+                map.onProcess += (s, e) => { waiting.Set(); release.WaitOne(5000); };
+                map.onError += (s, e) => { lock (codes) codes.Add(map.MessageCode); };
+                map.GetData();
+                Assert.True(waiting.WaitOne(5000));
+                Assert.True(map.Cancel(5000));
+                release.Set();
+                lock (codes) Assert.Equal(new[] { 10002 }, codes);
+
+                // A read that runs past the main timeout (here 0 s) is reported, not thrown.
+                RALNOVOModbusMap slow = new RALNOVOModbusMap { IPAddress = "127.0.0.1", Port = plc.Port };
+                typeof(RALNOVOModbusMap).GetField("MainTimeoutSec", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(slow, 0);
+                ManualResetEvent timedOut = new ManualResetEvent(false);
+                slow.onError += (s, e) => { if (slow.MessageCode == 10000) timedOut.Set(); };
+                slow.GetData();
+                Assert.True(timedOut.WaitOne(5000));
             }
         }
 

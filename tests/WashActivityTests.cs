@@ -59,10 +59,19 @@ namespace Tests
             wi.WashActivities.RemoveAt(2); // frees ID 3
             using (WashProgramSetup setup = Setup(wi))
             {
+                bool okAfterEmptied = true;
                 using (Dialogs.Answer<WashActivityForm>(f =>
                 {
                     f.WaNameTextBox.Text = "Dose";
-                    AddAction(f, Acts._ActionPause, a => a.Controls.OfType<TextBox>().Single().Text = "12");
+                    AddAction(f, Acts._ActionPause, a =>
+                    {
+                        // Emptied seconds disable OK until a number is there again.
+                        TextBox seconds = a.Controls.OfType<TextBox>().Single();
+                        seconds.Text = "5";
+                        seconds.Text = "";
+                        okAfterEmptied = a.Controls.OfType<FlatStyleButton>().First(b => b.Text == Lang.rm.GetString("OK")).Enabled;
+                        seconds.Text = "12";
+                    });
                     AddAction(f, Acts._ActivateOutput, a => a.cboPortParam.SelectedIndex = 5);    // _AreaValve
                     AddAction(f, Acts._DeActivateOutput, a => a.cboPortParam.SelectedIndex = 5);
                     AddAction(f, Acts._WaitForInput, a => a.cboPortParam.SelectedIndex = 0);      // _ExternalActivation
@@ -70,6 +79,7 @@ namespace Tests
                 }))
                     Click(setup, "AddWashStep");
 
+                Assert.False(okAfterEmptied);
                 WashActivityItem added = wi.WashActivities.Last();
                 Assert.Equal(new ushort[] { 1, 2, 4, 5, 6, 7, 3 }, wi.WashActivities.Select(a => a.ActivityID));
                 Assert.Equal("Dose", added.Name);
@@ -85,6 +95,17 @@ namespace Tests
                 Assert.Equal(Lang.rm.GetString("Warning"), warning);
                 Assert.Equal(7, wi.WashActivities.Count);
             }
+        }
+
+        [Fact]
+        public void ActionOfNoKnownFunctionShowsAnEmptyText()
+        {
+            InstallationParam wi = new InstallationParam(true);
+            WashActivityItem rinse = wi.WashActivities[0];
+            rinse.Actions.Add(new WashActionItem { ActionType = (ushort)Acts._NoAction });
+            // The setup lists every action in its activity button's tip.
+            using (WashProgramSetup setup = Setup(wi))
+                Assert.Equal(new[] { "8", Lang.rm.GetString("_NoAction"), "" }, rinse.Actions[7].ToListViewItem(8).SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
         }
 
         [Fact]
@@ -213,6 +234,30 @@ namespace Tests
             Assert.Equal(15, program.stepItems.Last().Pressure);
             // Six steps of 10 s plus the activities' pauses: 6 + 9 + 6 + 0 + 8 + 11 + 55 = 95 s.
             Assert.Equal("2 " + Lang.rm.GetString("MinutesShort") + " 35 " + Lang.rm.GetString("SecondsShort"), shownTime);
+        }
+
+        [Fact]
+        public void ActivityAddedInTheProgramDialogGetsItsButtonAndLabelOnce()
+        {
+            InstallationParam wi = new InstallationParam(true);
+            string[] labels = null;
+            int activityButtons = 0, okAndCancel = 0;
+            using (WashProgramSetup setup = Setup(wi))
+            using (Dialogs.Answer<WashProgramcfg>(cfg =>
+            {
+                using (Dialogs.Answer<WashActivityForm>(f => { f.WaNameTextBox.Text = "Dose"; Press(Button(f, (ushort)Acts._WaitStepTime)); Click(f, "OK"); }))
+                    typeof(WashProgramcfg).GetMethod("AddWashStepButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cfg, new object[] { null, EventArgs.Empty });
+                labels = cfg.Controls.OfType<WScfgLabel>().Select(l => l.Text).ToArray();
+                activityButtons = cfg.Controls.OfType<FlatStyleButton>().Count(b => b.Tag != null);
+                okAndCancel = cfg.Controls.OfType<FlatStyleButton>().Count(b => b.Text == Lang.rm.GetString("OK") || b.Text == Lang.rm.GetString("Cancel"));
+                cfg.DialogResult = DialogResult.Cancel;
+            }))
+                Button(setup, 1, program: true).PerformClick();
+
+            Assert.Equal(8, labels.Length);
+            Assert.Equal("Dose", labels.Last());
+            Assert.Equal(8, activityButtons);
+            Assert.Equal(2, okAndCancel);
         }
 
         [Fact]

@@ -288,7 +288,7 @@ namespace HybridFoamaticUserInterface
 
             if (btn != null) {
                 if (btn.btnOutput) {
-                    if (btn.btnPort < 15) {
+                    if (btn.btnPort - this.outOffset < 15) {
                         int outIndex = btn.btnPort - this.outOffset;
                         if (outIndex < 15) {
                             OutputListView.Items[outIndex].Selected = true;
@@ -623,6 +623,7 @@ namespace HybridFoamaticUserInterface
             e.Graphics.TranslateTransform(Width / 2, Height);
             e.Graphics.RotateTransform(m_RotateAngle);
             e.Graphics.DrawString(m_NewText, Font, fontBrush, Declarations.dpiScale * -2, Declarations.dpiScale * -7);
+            fontBrush.Dispose();
             base.OnPaint(e);
         }
     }

@@ -114,6 +114,7 @@ namespace HybridFoamaticUserInterface
                     // Centre on the IO screen, since it was the last dialog the user saw.
                     this.Location = Navigation.CenterForm(this, iosetup);
                     this.Show();
+                    iosetup.Dispose();
                     break;
                 //If user clicked cancel, just close the window
                 case DialogResult.Cancel:
@@ -123,6 +124,7 @@ namespace HybridFoamaticUserInterface
                     this.Show();
                     break;
             }
+            newFoamatic.Dispose();
         }
 
         private void btnEditExisting_Click(object sender, EventArgs e)
@@ -136,6 +138,7 @@ namespace HybridFoamaticUserInterface
             newFoamatic.ShowDialog();
             this.Location = Navigation.CenterForm(this, newFoamatic);
             this.Show();
+            newFoamatic.Dispose();
         }
 
         private void btnOption_Click(object sender, EventArgs e)
@@ -153,6 +156,7 @@ namespace HybridFoamaticUserInterface
             }
             this.Location = Navigation.CenterForm(this, newOptionsForm);
             this.Show();
+            newOptionsForm.Dispose();
         }
 
         /// <summary>

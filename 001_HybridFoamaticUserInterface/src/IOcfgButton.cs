@@ -52,6 +52,8 @@ namespace HybridFoamaticUserInterface
             ImageLst.Images.Add(Properties.Resources.safety);      // 12
             ImageLst.Images.Add(Properties.Resources.LowLevel);    // 13
             ImageLst.Images.Add(Properties.Resources.EmptyCan);    // 14
+            // The button's own icons, so that an ImageIndex set on it stands for one of them.
+            ImageList = ImageLst;
 
             this.FlatStyle = FlatStyle.Flat;
             this.BackColor = Color.White;

@@ -291,6 +291,15 @@ namespace HybridFoamaticUserInterface
         /// </summary>
         private void UpdateIObtns()
         {
+            // The function buttons live only in the items' tags: they go with their items.
+            foreach (ListView lst in new[] { OutputSignalListView, ZoneValvesListView, InletPipeSignalListview, InputSignalListView, ProductSignalListView })
+            {
+                foreach (ListViewItem item in lst.Items)
+                {
+                    toolTip1.SetToolTip((Control)item.Tag, null);
+                    ((Control)item.Tag).Dispose();
+                }
+            }
             OutputSignalListView.Items.Clear();
             ZoneValvesListView.Items.Clear();
             InletPipeSignalListview.Items.Clear();

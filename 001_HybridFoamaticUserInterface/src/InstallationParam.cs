@@ -344,6 +344,7 @@ namespace HybridFoamaticUserInterface
             e.Graphics.RotateTransform(RotateAngle);
 
             e.Graphics.DrawString(NewText, Font, b, 0, 0);
+            b.Dispose();
 
 
             base.OnPaint(e);

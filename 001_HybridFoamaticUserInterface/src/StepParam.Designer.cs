@@ -329,7 +329,7 @@ namespace HybridFoamaticUserInterface
             this.txtTimeSec.BackColor = System.Drawing.Color.White;
             this.txtTimeSec.Location = new System.Drawing.Point(72, 32);
             this.txtTimeSec.Maximum = new decimal(new int[] {
-            60,
+            59,
             0,
             0,
             0});

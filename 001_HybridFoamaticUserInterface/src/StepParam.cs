@@ -553,7 +553,7 @@ namespace HybridFoamaticUserInterface
             }
             else
             {
-                this.txtTimeSec.Maximum = 60;
+                this.txtTimeSec.Maximum = 59;
             }
         }
     }

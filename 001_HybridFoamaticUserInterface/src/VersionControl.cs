@@ -80,7 +80,7 @@ namespace HybridFoamaticUserInterface
             StringBuilder lblMsg = new StringBuilder();
             if (plcver == 11000)
             {
-                for (ushort a = 0; a < outputs.Count - 1; a++)
+                for (ushort a = 0; a < outputs.Count; a++)
                 {
                     switch (outputs[a].portFunction)
                     {

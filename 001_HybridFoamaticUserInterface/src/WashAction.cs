@@ -30,6 +30,7 @@ namespace HybridFoamaticUserInterface
                     {
                         ActItem.Actions.Add(waForm.ActItem);
                     }
+                    waForm.Dispose();
                 }
                 else
                 {
@@ -62,6 +63,7 @@ namespace HybridFoamaticUserInterface
                         {
                             ActItem.Actions.Insert(insertidx, waForm.ActItem);
                         }
+                        waForm.Dispose();
                     }
                     else
                     {
@@ -99,6 +101,7 @@ namespace HybridFoamaticUserInterface
             {
                 ActItem.Actions[actidx] = waForm.ActItem;
             }
+            waForm.Dispose();
         }
 
 

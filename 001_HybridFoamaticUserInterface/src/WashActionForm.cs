@@ -153,8 +153,12 @@ namespace HybridFoamaticUserInterface
 
         private void txtPortSubFunction_TextChanged(object sender, EventArgs e)
         {
-            // Empty text is ignored and leaves the OK state as it was.
-            if (txtPortSubFunction.Text != string.Empty)
+            // Empty text disables OK without a warning.
+            if (txtPortSubFunction.Text == string.Empty)
+            {
+                btnConfirm.Enabled = false;
+            }
+            else
             {
                 ushort eajs;
                 // Values outside 1..9999, or text that does not parse as ushort (such as 70000),

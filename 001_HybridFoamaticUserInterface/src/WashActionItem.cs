@@ -19,16 +19,16 @@ namespace HybridFoamaticUserInterface
             string[] cmdString = new string[3];
             cmdString[0] = Convert.ToString(itmNo.ToString());
             // Row text comes from resource keys named after the enum members; a value with no
-            // member gives a null name.
-            cmdString[1] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), ActionType));
+            // member shows an empty text.
+            cmdString[1] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), ActionType) ?? "");
             switch (ActionType)
             {
                 // Any action type not listed here is shown as an output function.
                 default:
-                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Outputfunctions), ActionParameter));
+                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Outputfunctions), ActionParameter) ?? "");
                     break;
                 case (ushort)Declarations.WashActions._WaitForInput:
-                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), ActionParameter));
+                    cmdString[2] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), ActionParameter) ?? "");
                     break;
                 case (ushort)Declarations.WashActions._ActionPause:
                     cmdString[2] = Convert.ToString(ActionParameter);

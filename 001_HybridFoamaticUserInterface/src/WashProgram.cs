@@ -516,6 +516,7 @@ namespace HybridFoamaticUserInterface
                     MessageBox.Show(Lang.rm.GetString("NoWashProgramCreated"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 FrmWashprglocCenter = Navigation.FormCenterLocation1(wsProgram);
+                wsProgram.Dispose();
             }
             else
             {
@@ -598,6 +599,7 @@ namespace HybridFoamaticUserInterface
             // Saves where the dialog was last placed, even after a cancel or Ignore, so the next
             // dialog can open in the same spot.
             FrmWashprglocCenter = Navigation.FormCenterLocation1(wsProgram);
+            wsProgram.Dispose();
         }
 
         /// <summary>

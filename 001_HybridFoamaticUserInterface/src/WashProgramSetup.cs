@@ -414,6 +414,7 @@ namespace HybridFoamaticUserInterface
                 this.Location = Navigation.CenterForm(this, msg);
                 Show();
             }
+            msg.Dispose();
         }
 
         private void IOSetupButton_Click(object sender, EventArgs e)
@@ -436,6 +437,7 @@ namespace HybridFoamaticUserInterface
             }
             Location = Navigation.CenterForm(this, frmiosetup);
             Show();
+            frmiosetup.Dispose();
         }
 
         private void ExitLabel_MouseClick(object sender, EventArgs e)

@@ -135,13 +135,14 @@ namespace HybridFoamaticUserInterface
             {
                 washInstallation.WashActivities.Add(tmpAct);
 
-                // The activity buttons are recreated from washInstallation.WashActivities so that
-                // the new activity gets its own button.
-                foreach (Control c in Controls)
+                // The activity buttons (tagged with their ID) and their labels are recreated from
+                // washInstallation.WashActivities so that the new activity gets its own button.
+                // The loop counts down, as Dispose removes the control from Controls.
+                for (int cnt = Controls.Count - 1; cnt >= 0; cnt--)
                 {
-                    if (c is FlatStyleButton)
+                    if ((Controls[cnt].Tag != null) || (Controls[cnt] is WScfgLabel))
                     {
-                        c.Dispose();
+                        Controls[cnt].Dispose();
                     }
                 }
                 AddWashActBtn();

@@ -216,11 +216,12 @@ namespace HybridFoamaticUserInterface
         {
             CreateIOXMLFile(program);
 
-            // Removes an existing file before writing. If the save then fails, the old file is
-            // already gone.
+            // Writes a new file beside the old one first, so the old file is removed only once
+            // the save has succeeded.
+            doc.Save(fileName + ".tmp");
             if (File.Exists(fileName))
                 File.Delete(fileName);
-            doc.Save(fileName);
+            File.Move(fileName + ".tmp", fileName);
         }
 
         public InstallationParam LoadProgram(string fileName)

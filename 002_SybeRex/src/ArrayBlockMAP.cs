@@ -87,13 +87,11 @@ namespace SybeRex
         {
             if(Block_Step_Aarray.Length != BlockStepArray.Length && SetBlocks3)
             {
-                // This overload takes the parameter name and message, so the text is not formatted
-                // with the extra arguments.
-                throw new ArgumentOutOfRangeException("BlockStepAarray.Length not eq to: {0} for block: {1}", Block_Step_Aarray.Length, BlockName);
+                throw new ArgumentOutOfRangeException("BlockStepArray", string.Format("BlockStepAarray.Length not eq to: {0} for block: {1}", Block_Step_Aarray.Length, BlockName));
             }
             if (Block_Parameter_Array.Length != BlockParameterArray.Length && SetBlocks3)
             {
-                throw new ArgumentOutOfRangeException("BlockParameterArray.Length not eq to: {0} for block: {1}", Block_Parameter_Array.Length, BlockName);
+                throw new ArgumentOutOfRangeException("BlockParameterArray", string.Format("BlockParameterArray.Length not eq to: {0} for block: {1}", Block_Parameter_Array.Length, BlockName));
             }
             return true;
         }

@@ -86,11 +86,10 @@ namespace SybeRex
             get { return _fileId; }
             set
             {
-                // No value is both at least 32 and at most 1, so this check never throws and every
-                // FileID is accepted.
-                if (value >= 32 && value <= 1)
+                // Only IDs 1 to 32 are accepted; 0 is rejected.
+                if (value > 32 || value < 1)
                 {
-                    throw new ArgumentException("FileID must be between 1 and 10");
+                    throw new ArgumentException("FileID must be between 1 and 32");
                 }
                 _fileId = value;
             }
@@ -104,40 +103,39 @@ namespace SybeRex
         {
             if (Block_Array2.Length != BlockArray.Length && SetCommand6)
             {
-                // The extra arguments are not formatted into the message.
-                throw new ArgumentOutOfRangeException("BlockArray.Length not eq to: {0} for file: {1}", Block_Array2.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockArray", string.Format("BlockArray.Length not eq to: {0} for file: {1}", Block_Array2.Length, FileName));
             }
             if (Block_Dyn_Par_Pressure_Array.Length != BlockDynParPressureArray.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParPressureArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Pressure_Array.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParPressureArray", string.Format("BlockDynParPressureArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Pressure_Array.Length, FileName));
             }
             if (Block_Dyn_Par_Seconds_Array.Length != BlockDynParSecondsArray.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParSecondsArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Seconds_Array.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParSecondsArray", string.Format("BlockDynParSecondsArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Seconds_Array.Length, FileName));
             }
             if (Block_Dyn_Par_Product1_Array.Length != BlockDynParProduct1Array.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParProductArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Product1_Array.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParProduct1Array", string.Format("BlockDynParProductArray.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Product1_Array.Length, FileName));
             }
             if (Block_Dyn_Par_Area_1.Length != BlockDynParArea1.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParArea1.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_1.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParArea1", string.Format("BlockDynParArea1.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_1.Length, FileName));
             }
             if (Block_Dyn_Par_Area_2.Length != BlockDynParArea2.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParArea2.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_2.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParArea2", string.Format("BlockDynParArea2.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_2.Length, FileName));
             }
             if (Block_Dyn_Par_Area_3.Length != BlockDynParArea3.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParArea3.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_3.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParArea3", string.Format("BlockDynParArea3.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_3.Length, FileName));
             }
             if (Block_Dyn_Par_Area_4.Length != BlockDynParArea4.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParArea4.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_4.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParArea4", string.Format("BlockDynParArea4.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_4.Length, FileName));
             }
             if (Block_Dyn_Par_Area_5.Length != BlockDynParArea5.Length)
             {
-                throw new ArgumentOutOfRangeException("BlockDynParArea5.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_5.Length, FileName);
+                throw new ArgumentOutOfRangeException("BlockDynParArea5", string.Format("BlockDynParArea5.Length not eq to: {0} for file: {1}", Block_Dyn_Par_Area_5.Length, FileName));
             }
             return true;
         }

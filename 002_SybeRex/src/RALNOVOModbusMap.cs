@@ -122,10 +122,8 @@ namespace SybeRex
 
         public bool Cancel(int timeout)
         {
-            // Only a thread whose state is exactly Background counts. A background thread that is
-            // sleeping or waiting carries additional flags, so the test fails and nothing is
-            // cancelled.
-            if ((tCommPLC != null) && (tCommPLC.ThreadState == System.Threading.ThreadState.Background))
+            // Any worker that is still running counts, also one that is sleeping or waiting.
+            if ((tCommPLC != null) && tCommPLC.IsAlive)
             {
                 tCommPLC.Interrupt();
                 if (!tCommPLC.Join(timeout))
@@ -370,8 +368,8 @@ namespace SybeRex
             bool result = false;
             if (fcs != null)
             {
-                // SingleOrDefault throws when more than one group has the same command; if no
-                // group matches, the read is dropped and false is returned.
+                // Each command has at most one group; if no group matches, the read is dropped and
+                // false is returned.
                 var query = fcs.Where(x => (x.command == command)).SingleOrDefault();
                 if (query != null)
                 {
@@ -529,10 +527,9 @@ namespace SybeRex
                                         // reads when it is null.
                                         if (fileMAPCollection != null)
                                         {
-                                            // These Add calls run on every read, so a reused
-                                            // collection gains another group for each command.
-                                            // SingleOrDefault in checkCollection then throws once
-                                            // two groups share a command.
+                                            // A reused collection is emptied first, so each
+                                            // command has one group, as checkCollection needs.
+                                            fileMAPCollection.Clear();
                                             fileMAPCollection.Add(new FileMAPCollection((ushort)1));
                                             fileMAPCollection.Add(new FileMAPCollection((ushort)2));
                                             fileMAPCollection.Add(new FileMAPCollection((ushort)10));
@@ -657,14 +654,20 @@ namespace SybeRex
             tCommPLC.IsBackground = true;
             tCommPLC.Start();
             // The calling thread is blocked for up to MainTimeoutSec (600 s by default). The
-            // worker is aborted and the timeout thrown only when useTimeout is set; otherwise the
-            // worker keeps running and only a log line is written.
+            // timeout is reported through onError and the worker aborted only when useTimeout is
+            // set; otherwise the worker keeps running and only a log line is written.
             if (!tCommPLC.Join(TimeSpan.FromSeconds(MainTimeoutSec)))
             {
                 if (useTimeout)
                 {
+                    if (onError != null)
+                    {
+                        Messages = string.Format("Timeout, more than {0} sec.", MainTimeoutSec);
+                        MessageCode = 10000;
+                        onError(this, new EventArgs());
+                    }
                     tCommPLC.Abort();
-                    throw new TimeoutException(string.Format("Timeout, more than {0} sec.", MainTimeoutSec));
+                    return;
                 }
                 WriteLog(string.Format("Main timeout is reach: {0} sec.", MainTimeoutSec) + Environment.NewLine);
             }
@@ -692,8 +695,12 @@ namespace SybeRex
                     operationPopQueue.BeginInvoke(callback, null);
                     if (!waitHandle.WaitOne(EventTimeoutMS))
                     {
-                        // go on without ui
+                        // go on without ui; the handle stays open, as the callback still sets it
                         WriteLog(string.Format("PopUpNoWait.onProcess.Timeout: {0}, {1}. o wait n UI", msg, EventTimeoutMS) + Environment.NewLine);
+                    }
+                    else
+                    {
+                        waitHandle.Close();
                     }
                 }
             }
@@ -748,21 +755,20 @@ namespace SybeRex
 
             if (RunInBackground)
             {
-                // The timeout allows 60 s plus 60 s per file; CallWithTimeout takes it as
-                // milliseconds, so the caller waits 60 ms per file.
-                MainTimeoutSec = (60 + 60 * (PLCFileData.Count));
+                // The timeout allows 60 s plus 60 s per file; CallWithTimeout takes milliseconds.
+                int writeTimeoutSec = (60 + 60 * (PLCFileData.Count));
                 if ((tCommPLC != null))
                 {
                     // A new write starts only when the previous worker thread has stopped;
                     // otherwise the request is dropped without notice.
                     if ((tCommPLC.ThreadState & System.Threading.ThreadState.Stopped) == System.Threading.ThreadState.Stopped)
                     {
-                        CallWithTimeout(prepareStartWrite, MainTimeoutSec);
+                        CallWithTimeout(prepareStartWrite, writeTimeoutSec * 1000);
                     }
                 }
                 else
                 {
-                    CallWithTimeout(prepareStartWrite, MainTimeoutSec);
+                    CallWithTimeout(prepareStartWrite, writeTimeoutSec * 1000);
                 }
                 // tCommPLC can be null here when no thread was ever created and the write ran
                 // through CallWithTimeout on the thread pool.
@@ -1396,7 +1402,7 @@ namespace SybeRex
             Action wrappedAction = () =>
             {
                 // threadToKill is set only once the delegate starts; if the pool has not started
-                // it before the wait ends, the Abort call fails with a null reference.
+                // it before the wait ends, there is nothing to abort.
                 threadToKill = Thread.CurrentThread;
 
                 WriteLog(string.Format(" CallWithTimeout, {0}, {1}", threadToKill.ManagedThreadId, threadToKill.Name) + Environment.NewLine);
@@ -1412,7 +1418,10 @@ namespace SybeRex
             }
             else
             {
-                threadToKill.Abort();
+                if (threadToKill != null)
+                {
+                    threadToKill.Abort();
+                }
                 throw new TimeoutException();
             }
             WriteLog(string.Format("OUT for ({0}:{1}) {2} ms", DateTime.Now, DateTime.Now.Millisecond, timeoutMilliseconds) + Environment.NewLine);
@@ -1427,8 +1436,8 @@ namespace SybeRex
 
         public int ShowRunningTime()
         {
-            // Returns only the seconds part (0..59) of the elapsed time, not the total.
-            return (DateTime.Now - runningTime).Seconds;
+            // The whole elapsed time in seconds.
+            return (int)(DateTime.Now - runningTime).TotalSeconds;
         }
     }
 }

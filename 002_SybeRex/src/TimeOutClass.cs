@@ -27,10 +27,12 @@ namespace SybeRex
                 signal.Set();
             });
 
-            // Period -1 makes the timer fire once; the timer must stay referenced until WaitOne
-            // returns.
-            Timer timer = new Timer(delegate { signal.Set(); }, null, 5000, -1);
-            signal.WaitOne();
+            // Period -1 makes the timer fire once; the using block keeps the timer referenced
+            // until WaitOne returns, then releases it.
+            using (Timer timer = new Timer(delegate { signal.Set(); }, null, 5000, -1))
+            {
+                signal.WaitOne();
+            }
 
             // workerThread can still be null if the pool had not started the work item before the
             // timeout.
