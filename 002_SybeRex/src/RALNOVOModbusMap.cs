@@ -154,15 +154,14 @@ namespace SybeRex
             afm.BlockName = ArrayToString(registers, mapID.string_start.getNumberValue(), 30);
             afm.BlockID = registers[mapID.file_ID.getNumberValue()];
 
-            if (cmd == (ushort)3)
+            if (cmd == 3)
             {
                 ushort[] registers2 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400201.getUshortValue(), 65);
-                ushort registers2_0 = (ushort)registers2[0];
-                afm.BlockOptions = registers2_0;
+                afm.BlockOptions = registers2[0];
                 Array.Copy(registers2, 1, afm.BlockStepArray, 0, afm.BlockStepArray.Length);
                 // Parameters start at register offset 33 (1 option word + 32 step words) in the
                 // 65-register window; DoBlockWrite writes them at the same offset, 1 + 32.
-                Array.Copy(registers2, 29 + 1 + 3, afm.BlockParameterArray, 0, afm.BlockParameterArray.Length);
+                Array.Copy(registers2, 1 + 32, afm.BlockParameterArray, 0, afm.BlockParameterArray.Length);
                 afm.SetBlocks3 = true;
             }
             return afm;
@@ -193,7 +192,7 @@ namespace SybeRex
                     }
                     break;
 
-                case (ushort)6:
+                case 6:
                     ushort[] registers3 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400537.getUshortValue(), 64);
                     Array.Copy(registers3, 0, afm.BlockArray, 0, afm.BlockArray.Length);
                     // The 64-register window holds two 32-word arrays: offset 0 for BlockArray and
@@ -201,7 +200,7 @@ namespace SybeRex
                     Array.Copy(registers3, 32, afm.BlockDynParProduct2Array, 0, afm.BlockDynParProduct2Array.Length);
                     break;
 
-                case (ushort)8:
+                case 8:
                     ushort[] registers4 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400601.getUshortValue(), 64);
                     ushort[] registers5 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400665.getUshortValue(), 64);
 
@@ -211,7 +210,7 @@ namespace SybeRex
                     Array.Copy(registers5, 32, afm.BlockDynParArea1, 0, afm.BlockDynParArea1.Length);
                     break;
 
-                case (ushort)9:
+                case 9:
                     ushort[] registers6 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400729.getUshortValue(), 64);
                     ushort[] registers7 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400793.getUshortValue(), 64);
                     Array.Copy(registers6, 0, afm.BlockDynParArea2, 0, afm.BlockDynParArea2.Length);
@@ -221,12 +220,12 @@ namespace SybeRex
                     afm.SetCommand6 = true;
                     break;
 
-                case (ushort)4:
+                case 4:
                     Array.Copy(master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400266.getUshortValue(), 45), 0, OutputIndexConfig, 0, OutputIndexConfig.Length);
                     Console.WriteLine("CMD= {0}, data={1}", cmd, OutputIndexConfig[0]);
                     break;
 
-                case (ushort)5:
+                case 5:
                     // One read of 120 registers is split into 60 config words followed by 60
                     // pause-timeout words.
                     ushort[] registers9 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400311.getUshortValue(), 60 + 60);
@@ -235,7 +234,7 @@ namespace SybeRex
                     Console.WriteLine("CMD= {0}, data={1}, {2}", cmd, InputIndexConfig[0], InputIndexPauseTimeout[0]);
                     break;
 
-                case (ushort)7:
+                case 7:
                     // 106 registers are read: 60 input words, 45 output words, then one slave-unit
                     // count in the last word.
                     ushort[] registers8 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400431.getUshortValue(), 60 + 45 + 1);
@@ -479,9 +478,9 @@ namespace SybeRex
                                     for (ushort i = 1; i <= numberOfBlocks; i++)
                                     {
                                         master.WriteMultipleRegisters(nodeID, mapID.file_ID.getUshortValue(), new ushort[] { i });
-                                        var command = 3;
-                                        doCommandRead(master, nodeID, i, (ushort)command);
-                                        ArrayBlockMAP newSetting = RawBlockRead(master, nodeID, (ushort)command);
+                                        ushort command = 3;
+                                        doCommandRead(master, nodeID, i, command);
+                                        ArrayBlockMAP newSetting = RawBlockRead(master, nodeID, command);
                                         Console.WriteLine("CMD={0}, id={1}, name={2}", command, newSetting.BlockID, newSetting.BlockName);
                                         blockParserTemp.Add(newSetting);
                                     }
@@ -530,9 +529,9 @@ namespace SybeRex
                                             // A reused collection is emptied first, so each
                                             // command has one group, as checkCollection needs.
                                             fileMAPCollection.Clear();
-                                            fileMAPCollection.Add(new FileMAPCollection((ushort)1));
-                                            fileMAPCollection.Add(new FileMAPCollection((ushort)2));
-                                            fileMAPCollection.Add(new FileMAPCollection((ushort)10));
+                                            fileMAPCollection.Add(new FileMAPCollection(1));
+                                            fileMAPCollection.Add(new FileMAPCollection(2));
+                                            fileMAPCollection.Add(new FileMAPCollection(10));
                                         }
 
 
@@ -576,12 +575,12 @@ namespace SybeRex
                                         {
                                             ushort configIndex = 1;
                                             master.WriteMultipleRegisters(nodeID, mapID.file_ID.getUshortValue(), new ushort[] { configIndex });
-                                            doCommandRead(master, nodeID, configIndex, (ushort)command);
-                                            RawRead(master, nodeID, (ushort)command);
-                                            doCommandRead(master, nodeID, configIndex, (ushort)5);
-                                            RawRead(master, nodeID, (ushort)5);
-                                            doCommandRead(master, nodeID, configIndex, (ushort)7);
-                                            RawRead(master, nodeID, (ushort)7);
+                                            doCommandRead(master, nodeID, configIndex, command);
+                                            RawRead(master, nodeID, command);
+                                            doCommandRead(master, nodeID, configIndex, 5);
+                                            RawRead(master, nodeID, 5);
+                                            doCommandRead(master, nodeID, configIndex, 7);
+                                            RawRead(master, nodeID, 7);
                                         }
                                         else
                                         {
@@ -745,11 +744,11 @@ namespace SybeRex
                 // and 15 * 3.
                 if (InputConfig.Length != (15 * 4))
                 {
-                    throw new ArgumentOutOfRangeException(string.Format("Input_Config length not qe 60"));
+                    throw new ArgumentOutOfRangeException("Input_Config length not qe 60");
                 }
                 if (OutputConfig.Length != (15 * 3))
                 {
-                    throw new ArgumentOutOfRangeException(string.Format("Input_Config length not qe 45"));
+                    throw new ArgumentOutOfRangeException("Input_Config length not qe 45");
                 }
             }
 
@@ -789,8 +788,7 @@ namespace SybeRex
             master.WriteMultipleRegisters(nodeID, mapID.cmd.getUshortValue(), new ushort[] { cmd });
             ushort rc = ACKLoop(master, nodeID, PCWriteFlowStatus.PCWriteCommand.getUshortValue());
             rc = ACKCheckError("WriteCmdHeader.section", master, nodeID, rc, PCWriteFlowStatus.PCWriteCommand.getUshortValue());
-            ushort[] registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10);
-            return registers;
+            return master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10);
         }
 
         private void DoBlockWrite(ModbusIpMaster master, byte nodeID, ArrayBlockMAP ab, ushort cmd)
@@ -889,13 +887,11 @@ namespace SybeRex
                         ushort[] registers8 = new ushort[am2.BlockDynParPressureArray.Length + am2.BlockDynParSecondsArray.Length];
                         Array.Copy(am2.BlockDynParPressureArray, 0, registers8, 0, am2.BlockDynParPressureArray.Length);
                         Array.Copy(am2.BlockDynParSecondsArray, 0, registers8, 32, am2.BlockDynParSecondsArray.Length);
-                        ushort mmAdd = ModBusADDR.ADDR_400601.getUshortValue();
-                        master.WriteMultipleRegisters(nodeID, mmAdd, registers8);
+                        master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400601.getUshortValue(), registers8);
                         ushort[] registers8a = new ushort[64];
                         Array.Copy(am2.BlockDynParProduct1Array, 0, registers8a, 0, am2.BlockDynParProduct1Array.Length);
                         Array.Copy(am2.BlockDynParArea1, 0, registers8a, 32, am2.BlockDynParArea1.Length);
-                        mmAdd = ModBusADDR.ADDR_400665.getUshortValue();
-                        master.WriteMultipleRegisters(nodeID, mmAdd, registers8a);
+                        master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400665.getUshortValue(), registers8a);
                     }
                     break;
                 case 9:
@@ -936,8 +932,7 @@ namespace SybeRex
                         {
                             Console.WriteLine("debug error in length, command=7");
                         }
-                        ushort numberOfUnits = NumberOfSlaveUnits;
-                        registers12[registers12.Length - 1] = numberOfUnits;
+                        registers12[registers12.Length - 1] = NumberOfSlaveUnits;
                         Array.Copy(InputConfig, 0, registers12, 0, InputConfig.Length);
                         Array.Copy(OutputConfig, 0, registers12, 60, OutputConfig.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400431.getUshortValue(), registers12);
@@ -1030,7 +1025,7 @@ namespace SybeRex
                                 sendArraySizeForCommand(master, nodeID, command);
                                 ArrayBlockMAP ab = PLCBlockData[index];
                                 WriteLog(string.Format("Write block: {0}, {1}", ab.BlockID, ab.BlockName) + Environment.NewLine);
-                                WriteLog(string.Format(Environment.NewLine));
+                                WriteLog(Environment.NewLine);
                                 if (ab.SetBlocks3)
                                 {
                                     DoBlockWrite(master, nodeID, ab, command);
@@ -1055,7 +1050,7 @@ namespace SybeRex
                             {
                                 ArrayFileMAP af = PLCFileData[index];
                                 WriteLog(string.Format("Write file: {0}, {1}", af.FileID, af.FileName) + Environment.NewLine);
-                                WriteLog(string.Format(Environment.NewLine));
+                                WriteLog(Environment.NewLine);
                                 // Command 6 stands for the set 6, 8 and 9, which are written back
                                 // to back under one size announcement for command 6.
                                 foreach (var command in new ushort[] { 1, 2, 10, 6 })
@@ -1195,7 +1190,7 @@ namespace SybeRex
                 {
                     if (registers[index] != 0)
                     {
-                        name = name + string.Format("{0}", (char)registers[index]);
+                        name = name + (char)registers[index];
                     }
                 }
             }
@@ -1231,7 +1226,7 @@ namespace SybeRex
                     result = new ushort[source.Length];
                     for (int index = 0; index < source.Length; index++)
                     {
-                        registers[startIndex + index] = result[index] = (ushort)source[index];
+                        registers[startIndex + index] = result[index] = source[index];
                     }
                 }
             }
@@ -1264,7 +1259,7 @@ namespace SybeRex
                     // 102 is the local code for a poll timeout; ACKCheckError turns it into an
                     // error event or a TimeoutException only when useTimeout is set.
                     ackValue = 102;
-                    WriteLog(string.Format("102 timeout"));
+                    WriteLog("102 timeout");
                     break;
                 }
                 // Clearing alive, as Cancel, GetData and SendData do, ends any running handshake
@@ -1364,7 +1359,7 @@ namespace SybeRex
                 WriteLog(string.Format("{0}{1}", s, values[i]));
                 s = ", ";
             }
-            WriteLog(string.Format(Environment.NewLine));
+            WriteLog(Environment.NewLine);
         }
 
         private void ExecuteInBiggerStackThread(Action<Helper> action, Helper h)

@@ -120,22 +120,21 @@ namespace SybeRex
 
         public static ushort getUshortValue(this mapID id)
         {
-            // Cast through int; values above 65535 would wrap, all current members fit.
-            return (ushort)(int)id;
+            return (ushort)id;
         }
 
         public static ushort getUshortValue(this PCWriteFlowStatus id)
         {
-            return (ushort)(int)id;
+            return (ushort)id;
         }
         public static ushort getUshortValue(this PCReadFlowStatus id)
         {
-            return (ushort)(int)id;
+            return (ushort)id;
         }
 
         public static ushort getUshortValue(this ModBusADDR id)
         {
-            return (ushort)(int)id;
+            return (ushort)id;
         }
 
         /// <summary>
