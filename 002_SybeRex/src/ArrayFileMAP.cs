@@ -69,7 +69,7 @@ namespace SybeRex
             set
             {
                 // Throws NullReferenceException when value is null.
-                if (value.Length > 30)
+                if (value.Length > Constants.FILENAMEMAXLEN)
                 {
                     throw new ArgumentException("Filename to long, max is 30 char");
                 } 

@@ -18,7 +18,7 @@ namespace SybeRex
     {
 
         public string Messages = string.Empty;
-        public int MessageCode = -1;
+        public int MessageCode = (int)messageCode.none;
         public event EventHandler onSend;
         public event EventHandler onGet;
         public event EventHandler onError;
@@ -151,7 +151,7 @@ namespace SybeRex
             // only: 30 registers, one character per register, starting at string_start.
             ushort[] registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 100);
             master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_100.getUshortValue(), 100);
-            afm.BlockName = ArrayToString(registers, mapID.string_start.getNumberValue(), 30);
+            afm.BlockName = ArrayToString(registers, mapID.string_start.getNumberValue(), Constants.FILENAMEMAXLEN);
             afm.BlockID = registers[mapID.file_ID.getNumberValue()];
 
             if (cmd == 3)
@@ -172,7 +172,7 @@ namespace SybeRex
             ArrayFileMAP afm = new ArrayFileMAP();
             ushort[] registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 100);
             master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_100.getUshortValue(), 100);
-            afm.FileName = ArrayToString(registers, mapID.string_start.getNumberValue(), 30);
+            afm.FileName = ArrayToString(registers, mapID.string_start.getNumberValue(), Constants.FILENAMEMAXLEN);
 
             switch (cmd)
             {
@@ -427,14 +427,14 @@ namespace SybeRex
                             }
 
                             PopUpNoWait(string.Format("Current PLC software version: {0}", registers[mapID.Software_version.getNumberValue()]));
-                            if ((registers[mapID.Software_version.getNumberValue()] >= 10000) && (registers[mapID.Software_version.getNumberValue()] < 20000))
+                            if ((registers[mapID.Software_version.getNumberValue()] >= Constants.PLCSWVersionMin) && (registers[mapID.Software_version.getNumberValue()] < Constants.PLCSWVersionMax))
                             {
                                 WriteLog(string.Format("Accept PLC Software version: {0}", registers[mapID.Software_version.getNumberValue()]) + Environment.NewLine);
                             }
                             else
                             {
-                                Messages = string.Format("PLC running software version: {0}, req version is: {1} - {2}", registers[mapID.Software_version.getNumberValue()], 10000, 20000);
-                                MessageCode = 10001;
+                                Messages = string.Format("PLC running software version: {0}, req version is: {1} - {2}", registers[mapID.Software_version.getNumberValue()], Constants.PLCSWVersionMin, Constants.PLCSWVersionMax);
+                                MessageCode = (int)messageCode.WrongPLCSWVersion;
                                 if (onError != null)
                                 {
                                     onError(this, new EventArgs());
@@ -620,7 +620,7 @@ namespace SybeRex
                     if (onGet != null)
                     {
                         Messages = "All flow step is recived from PLC";
-                        MessageCode = 102;
+                        MessageCode = (int)messageCode.GetInfo;
                         onGet(this, new EventArgs());
                     }
                 }
@@ -630,7 +630,7 @@ namespace SybeRex
                     if (onError != null)
                     {
                         Messages = interruptException.Message;
-                        MessageCode = 10002;
+                        MessageCode = (int)messageCode.CancelException;
                         onError(this, new EventArgs());
                     }
                 }
@@ -640,7 +640,7 @@ namespace SybeRex
                     if (onError != null)
                     {
                         Messages = ex.Message;
-                        MessageCode = 10003;
+                        MessageCode = (int)messageCode.Exception;
                         onError(this, new EventArgs());
                     }
                 }
@@ -662,7 +662,7 @@ namespace SybeRex
                     if (onError != null)
                     {
                         Messages = string.Format("Timeout, more than {0} sec.", MainTimeoutSec);
-                        MessageCode = 10000;
+                        MessageCode = (int)messageCode.Timeout;
                         onError(this, new EventArgs());
                     }
                     tCommPLC.Abort();
@@ -807,7 +807,7 @@ namespace SybeRex
             master.WriteMultipleRegisters(nodeID, 100, MakeArrayFragment(registers2, 100, 100));
 
             Messages = string.Format("DoWrite time: {0}", DateTime.Now);
-            MessageCode = 101;
+            MessageCode = (int)messageCode.ProcessInfo;
             if (onProcess == null)
             {
                 WriteLog(string.Format("#, {0}", Messages) + Environment.NewLine);
@@ -845,7 +845,7 @@ namespace SybeRex
             master.WriteMultipleRegisters(nodeID, 100, MakeArrayFragment(registers2, 100, 100));
 
             Messages = string.Format("DoWrite time: {0}", DateTime.Now);
-            MessageCode = 101;
+            MessageCode = (int)messageCode.ProcessInfo;
             if (onProcess == null)
             {
                 WriteLog(string.Format("#, {0}", Messages) + Environment.NewLine);
@@ -990,14 +990,14 @@ namespace SybeRex
                         PopUpNoWait(string.Format("Connect to PLC on: {0} ", IPAddress));
                         ushort[] registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10);
                         PopUpNoWait(string.Format("Current PLC software version: {0}", registers[mapID.Software_version.getNumberValue()]));
-                        if ((registers[mapID.Software_version.getNumberValue()] >= 10000) && (registers[mapID.Software_version.getNumberValue()] < 20000))
+                        if ((registers[mapID.Software_version.getNumberValue()] >= Constants.PLCSWVersionMin) && (registers[mapID.Software_version.getNumberValue()] < Constants.PLCSWVersionMax))
                         {
                             WriteLog(string.Format("Accept PLC Software version: {0}", registers[mapID.Software_version.getNumberValue()]) + Environment.NewLine);
                         }
                         else
                         {
-                            Messages = string.Format("PLC running software version: {0}, req version is: {1} - {2}", registers[mapID.Software_version.getNumberValue()], 10000, 20000);
-                            MessageCode = 10001;
+                            Messages = string.Format("PLC running software version: {0}, req version is: {1} - {2}", registers[mapID.Software_version.getNumberValue()], Constants.PLCSWVersionMin, Constants.PLCSWVersionMax);
+                            MessageCode = (int)messageCode.WrongPLCSWVersion;
                             if (onError != null)
                             {
                                 onError(this, new EventArgs());
@@ -1103,7 +1103,7 @@ namespace SybeRex
                         if (onSend != null && ! SuspendDoneEvent)
                         {
                             Messages = "SD data send to PLC";
-                            MessageCode = 100;
+                            MessageCode = (int)messageCode.Info;
                             onSend(this, new EventArgs());
                         }
                     }
@@ -1119,7 +1119,7 @@ namespace SybeRex
                 if (onError != null)
                 {
                     Messages = ex.Message;
-                    MessageCode = 10002;
+                    MessageCode = (int)messageCode.CancelException;
                     onError(this, new EventArgs());
                 }
             }
@@ -1129,7 +1129,7 @@ namespace SybeRex
                 if (onError != null)
                 {
                     Messages = interruptException.Message;
-                    MessageCode = 10002;
+                    MessageCode = (int)messageCode.CancelException;
                     onError(this, new EventArgs());
                 }
             }
@@ -1139,7 +1139,7 @@ namespace SybeRex
                 if (onError != null)
                 {
                     Messages = ex.Message;
-                    MessageCode = 10003;
+                    MessageCode = (int)messageCode.Exception;
                     onError(this, new EventArgs());
                 }
             }
@@ -1295,7 +1295,7 @@ namespace SybeRex
                     if (onError != null)
                     {
                         Messages = errorMsg;
-                        MessageCode = 10005;
+                        MessageCode = (int)messageCode.WarningInFlowSequence;
                         onError(this, new EventArgs());
                     }
                     else
@@ -1309,7 +1309,7 @@ namespace SybeRex
                     if (onError != null)
                     {
                         Messages = errorMsg;
-                        MessageCode = 10004;
+                        MessageCode = (int)messageCode.ErrorInFlowSequence;
                         onError(this, new EventArgs());
                     }
                     else
@@ -1324,7 +1324,7 @@ namespace SybeRex
                         if (onError != null)
                         {
                             Messages = errorMsg;
-                            MessageCode = 10000;
+                            MessageCode = (int)messageCode.Timeout;
                             onError(this, new EventArgs());
                         }
                         else
