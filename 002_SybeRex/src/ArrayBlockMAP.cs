@@ -30,7 +30,7 @@ namespace SybeRex
         ///<summary>BlockID 2 bytes</summary> 
         private ushort _blockId;
          /// <summary>Blockstepaarray 64 bytes</summary>
-        private ushort[] Block_Step_Aarray = new ushort[32];
+        private ushort[] Block_Step_Array = new ushort[32];
         /// <summary>Blockparameterarray 64 bytes</summary>
         private ushort[] Block_Parameter_Array = new ushort[32];
         #endregion
@@ -85,9 +85,9 @@ namespace SybeRex
         /// </summary>
         public bool CheckArrayLength()
         {
-            if(Block_Step_Aarray.Length != BlockStepArray.Length && SetBlocks3)
+            if(Block_Step_Array.Length != BlockStepArray.Length && SetBlocks3)
             {
-                throw new ArgumentOutOfRangeException("BlockStepArray", string.Format("BlockStepAarray.Length not eq to: {0} for block: {1}", Block_Step_Aarray.Length, BlockName));
+                throw new ArgumentOutOfRangeException("BlockStepArray", string.Format("BlockStepAarray.Length not eq to: {0} for block: {1}", Block_Step_Array.Length, BlockName));
             }
             if (Block_Parameter_Array.Length != BlockParameterArray.Length && SetBlocks3)
             {

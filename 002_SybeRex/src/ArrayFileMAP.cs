@@ -30,7 +30,7 @@ namespace SybeRex
         /// </summary>
         private string _filename = "";
         private ushort[] Modbus_Array_Int = new ushort[200];
-        private ushort[] Block_Array2 = new ushort[32];
+        private ushort[] Block_Array = new ushort[32];
         private ushort _fileId;
 
        
@@ -53,8 +53,8 @@ namespace SybeRex
         /// </summary>
 
         public bool SetProductName = false;
-        public bool SetAreName = false;
-        public bool SetMachinName = false;
+        public bool SetAreaName = false;
+        public bool SetMachineName = false;
         public bool SetCommand6 = false;
 
         #endregion
@@ -101,9 +101,9 @@ namespace SybeRex
         /// </summary>
         public bool CheckArrayLength()
         {
-            if (Block_Array2.Length != BlockArray.Length && SetCommand6)
+            if (Block_Array.Length != BlockArray.Length && SetCommand6)
             {
-                throw new ArgumentOutOfRangeException("BlockArray", string.Format("BlockArray.Length not eq to: {0} for file: {1}", Block_Array2.Length, FileName));
+                throw new ArgumentOutOfRangeException("BlockArray", string.Format("BlockArray.Length not eq to: {0} for file: {1}", Block_Array.Length, FileName));
             }
             if (Block_Dyn_Par_Pressure_Array.Length != BlockDynParPressureArray.Length)
             {

@@ -38,7 +38,7 @@ namespace SybeRex
 
         private bool TimeoutHandling;
 
-        private ushort[] commandsVSArray = new ushort[] { 0, 4, 20, 10, 1, 1, 16, 1, 16, 16, 1 };
+        private ushort[] arraySizeOfCommand = new ushort[] { 0, 4, 20, 10, 1, 1, 16, 1, 16, 16, 1 };
 
         private int MainTimeoutSec = 10 * 60;
 
@@ -146,25 +146,25 @@ namespace SybeRex
 
         ArrayBlockMAP RawBlockRead(ModbusIpMaster master, byte nodeID, ushort cmd)
         {
-            ArrayBlockMAP afm = new ArrayBlockMAP();
+            ArrayBlockMAP ab = new ArrayBlockMAP();
             // The second 100-register read is discarded. The name is decoded from the first block
             // only: 30 registers, one character per register, starting at string_start.
             ushort[] registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 100);
             master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_100.getUshortValue(), 100);
-            afm.BlockName = ArrayToString(registers, mapID.string_start.getNumberValue(), Constants.FILENAMEMAXLEN);
-            afm.BlockID = registers[mapID.file_ID.getNumberValue()];
+            ab.BlockName = ArrayToString(registers, mapID.string_start.getNumberValue(), Constants.FILENAMEMAXLEN);
+            ab.BlockID = registers[mapID.file_ID.getNumberValue()];
 
             if (cmd == 3)
             {
                 ushort[] registers2 = master.ReadHoldingRegisters(nodeID, ModBusADDR.ADDR_400201.getUshortValue(), 65);
-                afm.BlockOptions = registers2[0];
-                Array.Copy(registers2, 1, afm.BlockStepArray, 0, afm.BlockStepArray.Length);
+                ab.BlockOptions = registers2[0];
+                Array.Copy(registers2, 1, ab.BlockStepArray, 0, ab.BlockStepArray.Length);
                 // Parameters start at register offset 33 (1 option word + 32 step words) in the
                 // 65-register window; DoBlockWrite writes them at the same offset, 1 + 32.
-                Array.Copy(registers2, 1 + 32, afm.BlockParameterArray, 0, afm.BlockParameterArray.Length);
-                afm.SetBlocks3 = true;
+                Array.Copy(registers2, 1 + 32, ab.BlockParameterArray, 0, ab.BlockParameterArray.Length);
+                ab.SetBlocks3 = true;
             }
-            return afm;
+            return ab;
         }
 
         ArrayFileMAP RawRead(ModbusIpMaster master, byte nodeID, ushort cmd)
@@ -262,18 +262,18 @@ namespace SybeRex
         {
             master.WriteMultipleRegisters(nodeID, mapID.cmd.getUshortValue(), new ushort[] { currentCommand });
             PopUpNoWait(string.Format("Try command {0} on ID {1}. {2}", currentCommand, fileID, DateTime.Now));
-            ushort ackValue2 = 100;
+            ushort plcTimeout = 100;
             // The order of steps is command, ack, read the PLC timeout from the header, then wait
             // for data ready using that timeout. The timeout register is valid only after the
             // command ack.
             ushort ackValue = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadCommand.getUshortValue());
             ackValue = ACKCheckError("doCommandRead.timeout", master, nodeID, ackValue, PCReadFlowStatus.PCReadCommand.getUshortValue());
-            ackValue2 = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10)[mapID.PCL_Timeout.getNumberValue()];
-            WriteLog(string.Format("Timeout read from PLC: {0} ms", ackValue2) + Environment.NewLine);
-            ackValue = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadData.getUshortValue(), ackValue2);
+            plcTimeout = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10)[mapID.PCL_Timeout.getNumberValue()];
+            WriteLog(string.Format("Timeout read from PLC: {0} ms", plcTimeout) + Environment.NewLine);
+            ackValue = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadData.getUshortValue(), plcTimeout);
             ackValue = ACKCheckError("doCommandRead.ready", master, nodeID, ackValue, PCReadFlowStatus.PCReadData.getUshortValue());
             // Returns the PLC timeout in milliseconds, not the ACK state.
-            return ackValue2;
+            return plcTimeout;
         }
 
         private ArrayFileMAP getOneFile(ModbusIpMaster master, byte nodeID, ushort fileID, ArrayFileMAP currentSetting, List<ArrayFileMAP> PLCFileData, ushort[] commands)
@@ -444,21 +444,21 @@ namespace SybeRex
                                     throw new ArgumentOutOfRangeException(Messages);
                                 }
                             }
-                            ushort row2 = 0;
+                            ushort rc = 0;
                             // Writing PCFinishedAllOK to the flow status resets the PLC's state
                             // machine before the read session begins.
                             master.WriteMultipleRegisters(nodeID, mapID.Flow_status.getUshortValue(), new ushort[] { PCWriteFlowStatus.PCFinishedAllOK.getUshortValue() });
-                            row2 = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
-                            row2 = ACKCheckError("PrepareStartRead.section", master, nodeID, row2, PCReadFlowStatus.PCReadyToRead.getUshortValue());
+                            rc = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
+                            rc = ACKCheckError("PrepareStartRead.section", master, nodeID, rc, PCReadFlowStatus.PCReadyToRead.getUshortValue());
                             DumpVar(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), registers);
                             // Commands 1 to 10 each go through an array-size handshake. Only the
                             // size left in registers after the last pass, command 10, reaches
                             // numberOfFiles.
                             for (ushort cmd = 1; cmd <= 10; cmd++)
                             {
-                                row2 = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
+                                rc = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
                                 master.WriteMultipleRegisters(nodeID, mapID.cmd.getUshortValue(), new ushort[] { cmd });
-                                row2 = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadArraySize.getUshortValue());
+                                rc = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadArraySize.getUshortValue());
                                 registers = master.ReadHoldingRegisters(nodeID, ModBusADDR.MODBUSStartAddress.getUshortValue(), 10);
                                 ushort indexSize = registers[mapID.PLC_data_array_size_file.getNumberValue()];
                                 Console.WriteLine("IndexSize for command={0}, id={1}", cmd, indexSize);
@@ -468,7 +468,7 @@ namespace SybeRex
                             // fake value of 16 and 10
                             numberOfFiles = 16;
                             numberOfBlocks = 10;
-                            row2 = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
+                            rc = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadyToRead.getUshortValue());
                             {
                                 if ((numberOfBlocks > 0) && GetAllBlocks)
                                 {
@@ -598,8 +598,8 @@ namespace SybeRex
                                     }
                                 }
                             }
-                            row2 = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadDone.getUshortValue());
-                            row2 = ACKCheckError("DataRead", master, nodeID, row2, PCReadFlowStatus.PCReadDone.getUshortValue());
+                            rc = ACKLoop(master, nodeID, PCReadFlowStatus.PCReadDone.getUshortValue());
+                            rc = ACKCheckError("DataRead", master, nodeID, rc, PCReadFlowStatus.PCReadDone.getUshortValue());
                             // new ushort[2] writes zeros to Flow_status and the register after it,
                             // which ends the session.
                             master.WriteMultipleRegisters(nodeID, mapID.Flow_status.getUshortValue(), new ushort[2]);
@@ -831,15 +831,15 @@ namespace SybeRex
             }
         }
 
-        private void DoWrite(ModbusIpMaster master, byte nodeID, ArrayFileMAP am2, ushort cmd)
+        private void DoWrite(ModbusIpMaster master, byte nodeID, ArrayFileMAP af, ushort cmd)
         {
             WriteLog(string.Format("Write commend={0}", cmd) + Environment.NewLine);
             ushort[] registers = DoWriteCmdHeader(master, nodeID, cmd);
             ushort commandData = registers[mapID.PCL_Timeout.getNumberValue()];
             Console.WriteLine("Write timeout: {0},cmd={1} ", commandData, cmd);
             ushort[] registers2 = new ushort[200];
-            StringToArray(am2 != null ? am2.FileName : "", ref registers2, mapID.string_start.getNumberValue());
-            UShortToArray(new ushort[] { am2 != null ? am2.FileID : (ushort)1 }, ref registers2, mapID.file_ID.getNumberValue());
+            StringToArray(af != null ? af.FileName : "", ref registers2, mapID.string_start.getNumberValue());
+            UShortToArray(new ushort[] { af != null ? af.FileID : (ushort)1 }, ref registers2, mapID.file_ID.getNumberValue());
 
             master.WriteMultipleRegisters(nodeID, 10, MakeArrayFragment(registers2, 10, 90));
             master.WriteMultipleRegisters(nodeID, 100, MakeArrayFragment(registers2, 100, 100));
@@ -850,61 +850,61 @@ namespace SybeRex
             {
                 WriteLog(string.Format("#, {0}", Messages) + Environment.NewLine);
             }
-            PopUpNoWait(string.Format("Try send command  {0}{1}, {2}", cmd, (am2 != null ? (" / " + am2.FileName) : ""), DateTime.Now));
+            PopUpNoWait(string.Format("Try send command  {0}{1}, {2}", cmd, (af != null ? (" / " + af.FileName) : ""), DateTime.Now));
             switch (cmd)
             {
                 case 10:
-                    if (am2 != null)
+                    if (af != null)
                     {
                         if (!Cmd2File32)
                         {
-                            ushort[] registers10 = new ushort[] { am2.MachineType };
+                            ushort[] registers10 = new ushort[] { af.MachineType };
                             master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400857.getUshortValue(), registers10);
                         }
                         else
                         {
-                            ushort[] registers10 = new ushort[] { am2.MachineType, am2.PanelPresScalType };
+                            ushort[] registers10 = new ushort[] { af.MachineType, af.PanelPresScalType };
                             master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400857.getUshortValue(), registers10);
                         }
                     }
                     break;
 
                 case 6:
-                    if (am2 != null)
+                    if (af != null)
                     {
-                        ushort[] registers6 = new ushort[am2.BlockArray.Length + am2.BlockDynParProduct2Array.Length];
-                        Array.Copy(am2.BlockArray, 0, registers6, 0, am2.BlockArray.Length);
+                        ushort[] registers6 = new ushort[af.BlockArray.Length + af.BlockDynParProduct2Array.Length];
+                        Array.Copy(af.BlockArray, 0, registers6, 0, af.BlockArray.Length);
                         // The second array is placed at offset 32, so both halves fit in the
                         // 64-register window at 400537.
-                        Array.Copy(am2.BlockDynParProduct2Array, 0, registers6, 32, am2.BlockDynParProduct1Array.Length);
+                        Array.Copy(af.BlockDynParProduct2Array, 0, registers6, 32, af.BlockDynParProduct1Array.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400537.getUshortValue(), registers6);
                     }
                     break;
 
                 case 8:
-                    if (am2 != null)
+                    if (af != null)
                     {
-                        ushort[] registers8 = new ushort[am2.BlockDynParPressureArray.Length + am2.BlockDynParSecondsArray.Length];
-                        Array.Copy(am2.BlockDynParPressureArray, 0, registers8, 0, am2.BlockDynParPressureArray.Length);
-                        Array.Copy(am2.BlockDynParSecondsArray, 0, registers8, 32, am2.BlockDynParSecondsArray.Length);
+                        ushort[] registers8 = new ushort[af.BlockDynParPressureArray.Length + af.BlockDynParSecondsArray.Length];
+                        Array.Copy(af.BlockDynParPressureArray, 0, registers8, 0, af.BlockDynParPressureArray.Length);
+                        Array.Copy(af.BlockDynParSecondsArray, 0, registers8, 32, af.BlockDynParSecondsArray.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400601.getUshortValue(), registers8);
                         ushort[] registers8a = new ushort[64];
-                        Array.Copy(am2.BlockDynParProduct1Array, 0, registers8a, 0, am2.BlockDynParProduct1Array.Length);
-                        Array.Copy(am2.BlockDynParArea1, 0, registers8a, 32, am2.BlockDynParArea1.Length);
+                        Array.Copy(af.BlockDynParProduct1Array, 0, registers8a, 0, af.BlockDynParProduct1Array.Length);
+                        Array.Copy(af.BlockDynParArea1, 0, registers8a, 32, af.BlockDynParArea1.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400665.getUshortValue(), registers8a);
                     }
                     break;
                 case 9:
-                    if (am2 != null)
+                    if (af != null)
                     {
                         ushort[] registers9 = new ushort[64];
-                        Array.Copy(am2.BlockDynParArea2, 0, registers9, 0, am2.BlockDynParArea2.Length);
-                        Array.Copy(am2.BlockDynParArea3, 0, registers9, 32, am2.BlockDynParArea3.Length);
+                        Array.Copy(af.BlockDynParArea2, 0, registers9, 0, af.BlockDynParArea2.Length);
+                        Array.Copy(af.BlockDynParArea3, 0, registers9, 32, af.BlockDynParArea3.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400729.getUshortValue(), registers9);
 
                         ushort[] registers9b = new ushort[64];
-                        Array.Copy(am2.BlockDynParArea4, 0, registers9b, 0, am2.BlockDynParArea4.Length);
-                        Array.Copy(am2.BlockDynParArea5, 0, registers9b, 32, am2.BlockDynParArea5.Length);
+                        Array.Copy(af.BlockDynParArea4, 0, registers9b, 0, af.BlockDynParArea4.Length);
+                        Array.Copy(af.BlockDynParArea5, 0, registers9b, 32, af.BlockDynParArea5.Length);
                         master.WriteMultipleRegisters(nodeID, ModBusADDR.ADDR_400793.getUshortValue(), registers9b);
                     }
                     break;
@@ -944,7 +944,7 @@ namespace SybeRex
             // handshake.
             ushort rc = ACKLoop(master, nodeID, PCWriteFlowStatus.PCWriteData.getUshortValue(), commandData);
             rc = ACKCheckError("WriteData.file.section", master, nodeID, rc, PCWriteFlowStatus.PCWriteData.getUshortValue());
-            PopUpNoWait(string.Format("Command  {0}{1} send, {2}", cmd, (am2 != null ? (" / " + am2.FileName) : ""), DateTime.Now));
+            PopUpNoWait(string.Format("Command  {0}{1} send, {2}", cmd, (af != null ? (" / " + af.FileName) : ""), DateTime.Now));
         }
 
         private ushort sendArraySizeForCommand(ModbusIpMaster master, byte nodeID, ushort command)
@@ -957,17 +957,17 @@ namespace SybeRex
                 if (Cmd2File32)
                 {
                     // The table entry for command 2 is changed in place, so later uses of
-                    // commandsVSArray see the value set by the most recent call.
-                    commandsVSArray[command] = 32;
+                    // arraySizeOfCommand see the value set by the most recent call.
+                    arraySizeOfCommand[command] = 32;
                 }
                 else
                 {
-                    commandsVSArray[command] = 20;
+                    arraySizeOfCommand[command] = 20;
                 }
             }
-            // commandsVSArray is indexed by the command number, so only commands 0..10 are valid;
+            // arraySizeOfCommand is indexed by the command number, so only commands 0..10 are valid;
             // a higher value throws IndexOutOfRangeException.
-            ushort indexSize = commandsVSArray[command];
+            ushort indexSize = arraySizeOfCommand[command];
             master.WriteMultipleRegisters(nodeID, mapID.Flow_status.getUshortValue(), new ushort[] { PCWriteFlowStatus.PCWriteArraySize.getUshortValue(), indexSize });
 
             ushort rc = ACKLoop(master, nodeID, PCWriteFlowStatus.PCWriteArraySize.getUshortValue());
@@ -1065,13 +1065,13 @@ namespace SybeRex
                                             }
                                             break;
                                         case 2:
-                                            if (af.SetAreName)
+                                            if (af.SetAreaName)
                                             {
                                                 DoWrite(master, nodeID, af, command);
                                             }
                                             break;
                                         case 10:
-                                            if (af.SetMachinName)
+                                            if (af.SetMachineName)
                                             {
                                                 DoWrite(master, nodeID, af, command);
                                             }
