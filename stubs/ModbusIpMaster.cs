@@ -7,12 +7,6 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 
-namespace Modbus
-{
-    /// <summary>Holds nothing; RALNOVOModbusMap names this namespace.</summary>
-    internal static class ModbusNamespace { }
-}
-
 namespace Modbus.Device
 {
     public class ModbusIpMaster

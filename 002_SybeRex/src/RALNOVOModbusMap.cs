@@ -5,13 +5,10 @@ namespace SybeRex
     using System.Linq;
     using System.Net.Sockets;
     using System.Reflection;
-    using System.Runtime.ExceptionServices;
     using System.Text;
-    using System.Security.Cryptography;
     using System.Threading;
     using System.Diagnostics;
 
-    using Modbus;
     using Modbus.Device;
 
     public class RALNOVOModbusMap
@@ -516,8 +513,8 @@ namespace SybeRex
                                         for (int fileIndex = 0; fileIndex < parserTemp.Count; fileIndex++)
                                         {
                                             // getOneFile adds each raw read to PLCFileData while
-                                            // parserTemp is being built; line 517 then replaces
-                                            // PLCFileData with parserTemp.
+                                            // parserTemp is being built; the end of this branch
+                                            // then replaces PLCFileData with parserTemp.
                                             parserTemp[fileIndex] = getOneFile(master, nodeID, parserTemp[fileIndex].FileID, parserTemp[fileIndex], PLCFileData, new ushort[] { 6, 8, 9 });
                                         }
 
