@@ -177,7 +177,7 @@ namespace HybridFoamaticUserInterface
                 else
                 {
                     index = (short)(1 << (prgIndex - 1));
-                    ProgActIndex |= (short)index;
+                    ProgActIndex |= index;
                 }
 
             }

@@ -241,15 +241,14 @@ namespace HybridFoamaticUserInterface
                     else
                     {
                         rec.btnOutput = true;
-                        extra extr = (extra)rec.btnPort;
-                        lviewitem.Text = extr.ToString();
+                        lviewitem.Text = ((extra)rec.btnPort).ToString();
                         lstview = null;
                     }
 
                     rotatedLabel1 lbl = new rotatedLabel1(lviewitem.Text, 270, rec.Location.X + rec.Size.Width,
                         rec.Location.Y);
                     if (lstview != null) lstview.Items.Add(lviewitem);
-                    ConnectorBoard.Controls.Add((IOcfgButton)lviewitem.Tag);
+                    ConnectorBoard.Controls.Add(rec);
                     ConnectorBoard.Controls.Add(lbl);
 
                 }
@@ -538,7 +537,7 @@ namespace HybridFoamaticUserInterface
         public FlatStyleButton(string txt, int sizeX, int sizeY)
             : this( txt)
         {
-            Size = new Size(Convert.ToInt32(sizeX), Convert.ToInt32(sizeY));
+            Size = new Size(sizeX, sizeY);
         }
 
         public Point Position2()

@@ -79,7 +79,7 @@ namespace HybridFoamaticUserInterface
             btnIndex = port.portIndex;
             btnTimeOut = port.portTimeOut;
             btnPort = (byte) portno;
-            Size = new Size((int)cstIObtnwidth, (int)cstIObtnheight);
+            Size = new Size(cstIObtnwidth, cstIObtnheight);
             ImageIndex = imgindex;
             
         }

@@ -199,7 +199,7 @@ namespace HybridFoamaticUserInterface
 
             btnAddSlave = new FlatStyleButton("+");
             btnAddSlave.ConfirmButton();
-            btnAddSlave.Size = new Size(txtNoOfSlaves.Width / 2 + Convert.ToInt32(Declarations.dpiScale * 2), txtNoOfSlaves.Height + +Convert.ToInt32(Declarations.dpiScale * 2));
+            btnAddSlave.Size = new Size(txtNoOfSlaves.Width / 2 + Convert.ToInt32(Declarations.dpiScale * 2), txtNoOfSlaves.Height + Convert.ToInt32(Declarations.dpiScale * 2));
             btnAddSlave.Location = new Point(txtNoOfSlaves.Location.X + txtNoOfSlaves.Width + defXdist, txtNoOfSlaves.Location.Y - Convert.ToInt32(Declarations.dpiScale * 1));
             btnAddSlave.Click += new EventHandler(btnAddSlave_Click);
             grbAvailablePorts.Controls.Add(btnAddSlave);
@@ -1053,13 +1053,13 @@ namespace HybridFoamaticUserInterface
                             case 14:
                                 strT.Append(" \r\n" + Lang.rm.GetString("Product") + ": " + washInstall.ProductName[btnIndex - 1]);
                                 strT.Append("\r"+Lang.rm.GetString("TimeOut")+": ");
-                                strT.Append((int)(functionButton.btnTimeOut/60));
+                                strT.Append(functionButton.btnTimeOut/60);
                                 strT.Append(" "+Lang.rm.GetString("MinutesShort"));
                                 PS = strT.ToString();
                                 break;
                             case 15:
                                 strT.Append("\r"+Lang.rm.GetString("TimeOut") + ": ");
-                                strT.Append((int)(functionButton.btnTimeOut / 60));
+                                strT.Append(functionButton.btnTimeOut / 60);
                                 strT.Append(" " + Lang.rm.GetString("MinutesShort"));
                                 PS = strT.ToString();
                                 break;
@@ -1079,7 +1079,7 @@ namespace HybridFoamaticUserInterface
                                 if (btnFunction == 6)
                                 {
                                     strT.Append("\r" + Lang.rm.GetString("TimeOut") + ": ");
-                                    strT.Append((int)(functionButton.btnTimeOut / 60));
+                                    strT.Append(functionButton.btnTimeOut / 60);
                                     strT.Append(" " + Lang.rm.GetString("MinutesShort"));
                                 }
                                 PS = strT.ToString();

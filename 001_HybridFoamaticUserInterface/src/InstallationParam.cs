@@ -69,9 +69,8 @@ namespace HybridFoamaticUserInterface
                 strBuild.Clear();
                 strBuild.Append(Lang.rm.GetString("Product"));
                 strBuild.Append(" ");
-                // Code 65 + n gives letters from 'A' upward, so the four products are named A to
-                // D.
-                strBuild.Append(Convert.ToChar(65 + n));
+                // Letters from 'A' upward, so the four products are named A to D.
+                strBuild.Append(Convert.ToChar('A' + n));
                 ProductName[n] = strBuild.ToString();
             };
             // area name

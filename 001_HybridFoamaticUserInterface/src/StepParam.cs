@@ -145,8 +145,8 @@ namespace HybridFoamaticUserInterface
 
             // Minutes are set before seconds so that the ValueChanged handler has already adjusted
             // the seconds maximum when the seconds value arrives.
-            txtTimeMin.Value = (decimal)(ws.Time / 60);
-            txtTimeSec.Value = (decimal)(ws.Time % 60);
+            txtTimeMin.Value = ws.Time / 60;
+            txtTimeSec.Value = ws.Time % 60;
 
             // The pressure list starts at 3, so a stored pressure below 3 means none is set.
             if (ws.Pressure >= 3)

@@ -15,8 +15,7 @@ namespace HybridFoamaticUserInterface
         public string verifyInputs(IOPortItem inputport)
         {
             StringBuilder lblMsg = new StringBuilder();
-            IOPortItem port = new IOPortItem();
-            port = inputport;
+            IOPortItem port = inputport;
             if (Properties.Settings.Default.PlcFirmwareIdx == 0)
             {
                 switch (port.portFunction)
@@ -40,8 +39,7 @@ namespace HybridFoamaticUserInterface
         public string verifyOutputs(IOPortItem Outputport)
         {
             StringBuilder lblMsg = new StringBuilder();
-            IOPortItem port = new IOPortItem();
-            port = Outputport;
+            IOPortItem port = Outputport;
             if (Properties.Settings.Default.PlcFirmwareIdx == 0)
             {
                 switch (port.portFunction)

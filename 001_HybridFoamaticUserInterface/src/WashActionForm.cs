@@ -141,7 +141,7 @@ namespace HybridFoamaticUserInterface
         {
             // Pause reads its seconds from the text box only on confirm; other types set the
             // parameter when a selection is made.
-            if (action == Convert.ToUInt16(Declarations.WashActions._ActionPause))
+            if (action == (ushort)Declarations.WashActions._ActionPause)
             {
                 ActItem.ActionParameter = Convert.ToInt16(txtPortSubFunction.Text);
             }

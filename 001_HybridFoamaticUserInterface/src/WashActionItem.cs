@@ -17,7 +17,7 @@ namespace HybridFoamaticUserInterface
         public ListViewItem ToListViewItem(int itmNo)
         {
             string[] cmdString = new string[3];
-            cmdString[0] = Convert.ToString(itmNo.ToString());
+            cmdString[0] = itmNo.ToString();
             // Row text comes from resource keys named after the enum members; a value with no
             // member shows an empty text.
             cmdString[1] = Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), ActionType) ?? "");

@@ -276,10 +276,9 @@ namespace HybridFoamaticUserInterface
 
         public static WashActivityItem activityFillPipe(ushort IDno)
         {
-            WashActivityItem activity = new WashActivityItem();
-            WashActionItem action = new WashActionItem();
+            WashActivityItem activity;
+            WashActionItem action;
 
-            // Replaces the object made above; the earlier WashActivityItem is never used.
             activity = new WashActivityItem()
             {
                 Name = "Fill Pipe",
@@ -333,8 +332,8 @@ namespace HybridFoamaticUserInterface
 
         public static WashActivityItem activityFlush(ushort IDno)
         {
-            WashActivityItem activity = new WashActivityItem();
-            WashActionItem action = new WashActionItem();
+            WashActivityItem activity;
+            WashActionItem action;
 
             activity = new WashActivityItem()
             {

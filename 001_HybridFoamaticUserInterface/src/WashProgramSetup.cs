@@ -210,8 +210,7 @@ namespace HybridFoamaticUserInterface
                 int index = washInstallation.WashPrograms.FindIndex(x => x.ProgramID == (ushort)progButton.Tag);
                 Hide();
                 washprog = new WashProgram(washInstallation, new System.Drawing.Point(this.Location.X + this.Width / 2, this.Location.Y + this.Height / 2));
-                WashProgramItem washprglocal = washInstallation.WashPrograms[index];
-                washprog.EditWashProgram(washprglocal);
+                washprog.EditWashProgram(washInstallation.WashPrograms[index]);
 
                 this.Location = new System.Drawing.Point(washprog.FrmWashprglocCenter.X - this.Width / 2,
                     washprog.FrmWashprglocCenter.Y - this.Height / 2);
@@ -240,7 +239,7 @@ namespace HybridFoamaticUserInterface
                 if (progButton != null)
                 {
                     // Copying is enabled only while fewer than 16 programs exist.
-                    toolStripProgramCopy.Enabled = washInstallation.WashPrograms.Count < 16 ? true : false;
+                    toolStripProgramCopy.Enabled = washInstallation.WashPrograms.Count < 16;
                     contextWashProgramButton.Visible = true;
                     contextWashProgramButton.Show(System.Windows.Forms.Control.MousePosition);
                 }
@@ -254,7 +253,7 @@ namespace HybridFoamaticUserInterface
         /// </summary>
         private void washProgramRemove(object sender, EventArgs e)
         {
-            washprog = new WashProgram(washInstallation, (int)(ushort)progButton.Tag, new System.Drawing.Point(this.Location.X + this.Width / 2, this.Location.Y + this.Height / 2));
+            washprog = new WashProgram(washInstallation, (ushort)progButton.Tag, new System.Drawing.Point(this.Location.X + this.Width / 2, this.Location.Y + this.Height / 2));
             washprog.DeleteWashProgram();
             updateForm();
         }
@@ -298,8 +297,7 @@ namespace HybridFoamaticUserInterface
                 // throws.
                 int index = washInstallation.WashActivities.FindIndex(x => x.ActivityID == (ushort)actButton.Tag);
                 washact = new WashActivity(washInstallation, new System.Drawing.Point(this.Location.X + this.Width / 2, this.Location.Y + this.Height / 2));
-                WashActivityItem washlocal = washInstallation.WashActivities[index];
-                washact.EditWashActivity(washlocal);
+                washact.EditWashActivity(washInstallation.WashActivities[index]);
                 Location = new System.Drawing.Point(washact.FrmWashActlocCenter.X - this.Width / 2, washact.FrmWashActlocCenter.Y - this.Height / 2);
                 Show();
                 updateForm();
@@ -323,7 +321,7 @@ namespace HybridFoamaticUserInterface
                 {
                     contextWashStepButton.Visible = true;
                     // Copying is enabled only while fewer than 10 activities exist.
-                    toolStripActivityCopy.Enabled = (washInstallation.WashActivities.Count < 10 ? true : false);
+                    toolStripActivityCopy.Enabled = washInstallation.WashActivities.Count < 10;
                     contextWashStepButton.Show(System.Windows.Forms.Control.MousePosition);
                 }
             }
@@ -334,7 +332,7 @@ namespace HybridFoamaticUserInterface
 
         private void WashActivityRemove_Click(object sender, EventArgs e)
         {
-            washact = new WashActivity(washInstallation, (int)(ushort)(actButton.Tag), Navigation.FormCenterLocation1(this));
+            washact = new WashActivity(washInstallation, (ushort)actButton.Tag, Navigation.FormCenterLocation1(this));
             washact.removeWashActivity();
             updateForm();
         }
@@ -385,14 +383,14 @@ namespace HybridFoamaticUserInterface
             {
                 // washprog and washact are rebuilt for each item because AddButton and AddLabel
                 // work on the current instance.
-                washact = new WashActivity(washInstallation, (int)washInstallation.WashActivities[cnt].ActivityID, Navigation.FormCenterLocation1(this));
+                washact = new WashActivity(washInstallation, washInstallation.WashActivities[cnt].ActivityID, Navigation.FormCenterLocation1(this));
                 addWashActivityButton(cnt);
             }
 
             //Add wash program
             for (int cnt = 0; cnt < washInstallation.WashPrograms.Count; cnt++)
             {
-                washprog = new WashProgram(washInstallation, (int) washInstallation.WashPrograms[cnt].ProgramID, Navigation.FormCenterLocation1(this));
+                washprog = new WashProgram(washInstallation, washInstallation.WashPrograms[cnt].ProgramID, Navigation.FormCenterLocation1(this));
                 addWashProgramButton(cnt);
             }
         }

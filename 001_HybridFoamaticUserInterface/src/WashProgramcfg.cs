@@ -166,7 +166,7 @@ namespace HybridFoamaticUserInterface
             FlatStyleButton btnAct;
             for (var i = 0; i < washInstallation.WashActivities.Count; i++)
             {
-                WashActivity wsact = new WashActivity(washInstallation, (int)washInstallation.WashActivities[i].ActivityID, Navigation.FormCenterLocation1(this));
+                WashActivity wsact = new WashActivity(washInstallation, washInstallation.WashActivities[i].ActivityID, Navigation.FormCenterLocation1(this));
 
                 btnAct = wsact.AddButton(ProgramItemListview.Location.X + ProgramItemListview.Size.Width, ProgramItemListview.Location.Y, washStepButtonWidth, i);
                 // Buttons are stacked one per activity, each a button height plus 5 scaled pixels

@@ -11,7 +11,6 @@ namespace HybridFoamaticUserInterface
     class WashStep
     {
         private InstallationParam washInstallation;
-        private WashStepItem washStepItm;
 
         public WashStep(InstallationParam wi)
         {
@@ -32,7 +31,7 @@ namespace HybridFoamaticUserInterface
                 return true;                            // Do nothing - just return.
             }
 
-            StepParam step = new StepParam( washInstallation, (int)wa.ActivityID); 
+            StepParam step = new StepParam( washInstallation, wa.ActivityID); 
             if (step.ShowDialog() == DialogResult.OK)
             {
                 // The step is inserted before counting so the total includes it. Above 895 actions
@@ -56,8 +55,7 @@ namespace HybridFoamaticUserInterface
             StepParam step = new StepParam(washInstallation, ws);
             if (step.ShowDialog() == DialogResult.OK)
             {
-                washStepItm = step.ProgramStepItm;
-                return washStepItm;
+                return step.ProgramStepItm;
             }
             return null;
         }

@@ -385,8 +385,7 @@ namespace HybridFoamaticUserInterface
 
                     // The Activities element is copied into its own document so that
                     // Element(_Activities) can be read from the new document's root.
-                    XNode newNode = new XElement(step.Element(_Activities));
-                    doc2.Add(newNode);
+                    doc2.Add(new XElement(step.Element(_Activities)));
                     foreach (XElement action in doc2.Element(_Activities).Elements(_Activity))
                     {
                         WashActionItem tWac = new WashActionItem();
@@ -415,8 +414,7 @@ namespace HybridFoamaticUserInterface
                         XDocument doc2 = new XDocument();
                         // Adding a parented element to a new XDocument copies it, so the loaded
                         // doc is left unchanged.
-                        XNode newNode = step;
-                        doc2.Add(newNode);
+                        doc2.Add(step);
                         int j = 0;
 
                         foreach (XElement includeInput in doc2.Element(_Step).Element(_Products).Elements(_Product)) //products for each step
