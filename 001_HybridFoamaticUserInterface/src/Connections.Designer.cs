@@ -145,7 +145,7 @@ namespace HybridFoamaticUserInterface
 
                     ListView lstview;
                     UInt16 u16;
-                    if (OutputListView.Items.Count < 15)
+                    if (OutputListView.Items.Count < Declarations.PLCOUTPUTNO)
                     {
                         cntr = rec.btnPort + outputoffset;
                         rec.btnPort = (short)cntr;
@@ -188,7 +188,7 @@ namespace HybridFoamaticUserInterface
 
                         lstview = OutputListView;
                     }
-                    else if ((InputListView.Items.Count < 20) && (rec.btnPort >= 20))
+                    else if ((InputListView.Items.Count < Declarations.PLCINPUTNO) && (rec.btnPort >= 20))
                     {
                         cntr = rec.btnPort + inputoffset;
                         cntr -= 20;
@@ -287,9 +287,9 @@ namespace HybridFoamaticUserInterface
 
             if (btn != null) {
                 if (btn.btnOutput) {
-                    if (btn.btnPort - this.outOffset < 15) {
+                    if (btn.btnPort - this.outOffset < Declarations.PLCOUTPUTNO) {
                         int outIndex = btn.btnPort - this.outOffset;
-                        if (outIndex < 15) {
+                        if (outIndex < Declarations.PLCOUTPUTNO) {
                             OutputListView.Items[outIndex].Selected = true;
                             OutputListView.Select();
                         }
@@ -311,7 +311,7 @@ namespace HybridFoamaticUserInterface
 
             StringBuilder strb = new StringBuilder();
             if (direction) {
-                for (int i = 0; i < 16; i++) {
+                for (int i = 0; i < Declarations.PROGRAMNO; i++) {
                     if ((washintall.OutputLst[index].portIndex & (1 << i)) > 0) {
                         strb.Append(i + 1);
                         strb.Append(", ");
@@ -319,7 +319,7 @@ namespace HybridFoamaticUserInterface
                 }
             }
             else {
-                for (int i = 0; i < 16; i++) {
+                for (int i = 0; i < Declarations.PROGRAMNO; i++) {
                     if ((washintall.InputLst[index].portIndex & (1 << i)) > 0) {
                         strb.Append(i + 1);
                         strb.Append(", ");

@@ -28,7 +28,7 @@ namespace HybridFoamaticUserInterface
 
                 // Scale relative to 96 DPI. At 144 DPI this gives 1.5, so the 445x299 base size
                 // becomes 668x448, since Convert.ToInt32 rounds .5 to the even value.
-                Declarations.dpiScale = graph.DpiX / 96;
+                Declarations.dpiScale = graph.DpiX / Declarations.standardDPI;
 
                 Declarations.StandardFormSize = new System.Drawing.Size(Convert.ToInt32(445 * Declarations.dpiScale), Convert.ToInt32(299 * Declarations.dpiScale));
             }
@@ -81,7 +81,7 @@ namespace HybridFoamaticUserInterface
 
         private void btnInitialSetup_Click(object sender, EventArgs e)
         {
-            NewFoamatic newFoamatic = new NewFoamatic(0,Navigation.FormCenterLocation1(this));
+            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.SelectNewMachine,Navigation.FormCenterLocation1(this));
             // The main form stays hidden while a dialog is open. When it is shown again, it is
             // centred on where the last dialog was.
             this.Hide();
@@ -132,7 +132,7 @@ namespace HybridFoamaticUserInterface
             // This local shadows the field, so editing an existing unit never changes
             // washProgramParam. The dialog starts from a fresh parameter set.
             InstallationParam washProgramParam = new InstallationParam();
-            NewFoamatic newFoamatic = new NewFoamatic(1,washProgramParam, Navigation.FormCenterLocation1(this));
+            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.EditExistingSetup,washProgramParam, Navigation.FormCenterLocation1(this));
             this.Hide();
             // The result is not checked. Every outcome returns to the main screen.
             newFoamatic.ShowDialog();

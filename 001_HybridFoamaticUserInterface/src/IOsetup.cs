@@ -222,8 +222,8 @@ namespace HybridFoamaticUserInterface
             txtOutputs.ForeColor = WeltarixColors.WeltarixBlue;
             txtNoOfSlaves.ForeColor = WeltarixColors.WeltarixBlue;
             washInstall = wshinst;
-            totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 15);
-            totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 20);
+            totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCOUTPUTNO);
+            totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCINPUTNO);
             txtNoOfSlaves.Text = Convert.ToString(washInstall.SlaveUnits);
             lblFoamaticName.Text = Lang.rm.GetString("IOFoamaticName");
             lblFoamaticType.Text = Lang.rm.GetString("IOFoamaticType");
@@ -308,7 +308,7 @@ namespace HybridFoamaticUserInterface
             // The first NoOfProducts + 3 outputs are reserved. With 4 products, ports 0 to 6 are
             // taken, the first free output is port 7, and 7 ports already count as used before any
             // signal is added.
-            outputUsedByBlock = Convert.ToInt16(washInstall.NoOfProducts + 3);
+            outputUsedByBlock = Convert.ToInt16(washInstall.NoOfProducts + Declarations.AlwaysUsedByBlock);
             totalOutputPortSignals = Convert.ToUInt16(outputUsedByBlock);
             // Only the first letter of the MachineType enum name decides this. Names starting with
             // "M" start with one input counted as used, and every other type starts with none.
@@ -457,7 +457,7 @@ namespace HybridFoamaticUserInterface
                 {
                     // Input port 19 that holds function 10 is hidden unless the type name starts
                     // with "S". That pairs with the one input counted as used for "M" types above.
-                    if (Enum.GetNames(typeof(Declarations.MachineType))[Machinetypeindex].Substring(0, 1) == "S" || (portCnt != 19 || (portCnt == 19 && washInstall.InputLst[portCnt].portFunction != 10)))
+                    if (Enum.GetNames(typeof(Declarations.MachineType))[Machinetypeindex].Substring(0, 1) == "S" || (portCnt != Declarations.Safetyport || (portCnt == Declarations.Safetyport && washInstall.InputLst[portCnt].portFunction != (ushort)Declarations.Inputfunctions._SafetyActive)))
                     {
                         switch (washInstall.InputLst[portCnt].portFunction)
                         {
@@ -569,7 +569,7 @@ namespace HybridFoamaticUserInterface
         {
             // The first argument 3 is passed as given. Cancel rebuilds the lists because the next
             // form shares washInstall and may have changed it.
-            NewFoamatic addfoamatic = new NewFoamatic(3, washInstall, Navigation.FormCenterLocation1(this));
+            NewFoamatic addfoamatic = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstall, Navigation.FormCenterLocation1(this));
             Hide();
             switch (addfoamatic.ShowDialog())
             {
@@ -587,7 +587,7 @@ namespace HybridFoamaticUserInterface
         {
             // Only WashPrograms is copied back, and only on OK. Other changes made through the
             // shared washInstall stay either way.
-            WashProgramSetup washprgm = new WashProgramSetup(washInstall, 1, Navigation.FormCenterLocation1(this));
+            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.FromEdit, Navigation.FormCenterLocation1(this));
             Hide();
             if (washprgm.ShowDialog() == DialogResult.OK)
             {
@@ -829,12 +829,12 @@ namespace HybridFoamaticUserInterface
                                             {
                                                 // Timeout is in seconds here, so 600 is shown as 10
                                                 // min in the tooltip.
-                                                btnElement.btnTimeOut = 600;
+                                                btnElement.btnTimeOut = Declarations._DefaultPauseTimeout;
                                                 btnElement.ImageIndex = Declarations.ProductSignalTypes[7, 1];
                                             }
                                             break;
                                         case 15:
-                                            btnElement.btnTimeOut = 600;
+                                            btnElement.btnTimeOut = Declarations._DefaultPauseTimeout;
                                             btnElement.ImageIndex = Declarations.ProductSignalTypes[8, 1];
                                             break;
                                         case 2:
@@ -869,7 +869,7 @@ namespace HybridFoamaticUserInterface
                                             btnElement.btnIndex = findindex(washInstall, "Program", btnElement.btnPort);
                                             if (btnElement.btnIndex != -1)
                                             {
-                                                btnElement.btnTimeOut = 600;
+                                                btnElement.btnTimeOut = Declarations._DefaultPauseTimeout;
                                                 btnElement.ImageIndex = Declarations.InputSignalTypes[5, 1];
                                             }
                                             break;
@@ -1182,7 +1182,7 @@ namespace HybridFoamaticUserInterface
         }
         private void btnNext_Click(object sender, EventArgs e)
         {
-            WashProgramSetup washprgm = new WashProgramSetup(washInstall, 0, Navigation.FormCenterLocation1(this));
+            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.Fromsetup, Navigation.FormCenterLocation1(this));
             Hide();
             switch (washprgm.ShowDialog())
             {
@@ -1233,13 +1233,13 @@ namespace HybridFoamaticUserInterface
         private void btnAddSlave_Click(object sender, EventArgs e)
         {
             // At most 2 slaves are allowed, so totalOutputs tops out at 45 and totalInputs at 60.
-            if (washInstall.SlaveUnits < 2)
+            if (washInstall.SlaveUnits < Declarations.MAXSLAVEUNITS)
             {
                 washInstall.SlaveUnits += 1;
                 btnRemoveSlave.Enabled = true;
                 txtNoOfSlaves.Text = Convert.ToString(washInstall.SlaveUnits);
-                totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 15);
-                totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 20);
+                totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCOUTPUTNO);
+                totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCINPUTNO);
 
                 UpdateIObtns();
                 btnEnable();
@@ -1255,16 +1255,16 @@ namespace HybridFoamaticUserInterface
                     washInstall.SlaveUnits -= 1;
                     btnAddSlaveOld.Enabled = true;
                     txtNoOfSlaves.Text = Convert.ToString(washInstall.SlaveUnits);
-                    totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 15);
-                    totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * 20);
+                    totalOutputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCOUTPUTNO);
+                    totalInputs = Convert.ToByte((washInstall.SlaveUnits + 1) * Declarations.PLCINPUTNO);
                     
                     // After the decrement, this clears the removed slave's range. Going from 2
                     // slaves to 1 clears outputs 30 to 44 and inputs 40 to 59.
-                    for (int k = (washInstall.SlaveUnits + 1) * 15; k < (washInstall.SlaveUnits + 2) * 15; k++)
+                    for (int k = (washInstall.SlaveUnits + 1) * Declarations.PLCOUTPUTNO; k < (washInstall.SlaveUnits + 2) * Declarations.PLCOUTPUTNO; k++)
                     {
                         washInstall.OutputLst[k] = new IOPortItem();
                     }
-                    for (int k = (washInstall.SlaveUnits + 1) * 20; k < (washInstall.SlaveUnits + 2) * 20; k++)
+                    for (int k = (washInstall.SlaveUnits + 1) * Declarations.PLCINPUTNO; k < (washInstall.SlaveUnits + 2) * Declarations.PLCINPUTNO; k++)
                     {
                         washInstall.InputLst[k] = new IOPortItem();
                     }
@@ -1325,7 +1325,7 @@ namespace HybridFoamaticUserInterface
         {
             // The port offsets 15 and 20 give the slave 1 range, and 30 and 40 below give the
             // slave 2 range. These match the 15 outputs and 20 inputs per unit.
-            Connections conn = new Connections(washInstall, 15, 20, new Point(Location.X + Width / 2, Location.Y + Height / 2));
+            Connections conn = new Connections(washInstall, Declarations.PLCOUTPUTNO, Declarations.PLCINPUTNO, new Point(Location.X + Width / 2, Location.Y + Height / 2));
             Hide();
             conn.ShowDialog();
             Location = Navigation.CenterForm(this, conn);
@@ -1334,7 +1334,7 @@ namespace HybridFoamaticUserInterface
 
         private void btnSlave2IO_Click(object sender, EventArgs e)
         {
-            Connections conn = new Connections(washInstall, 30, 40, new Point(Location.X + Width / 2, Location.Y + Height / 2));
+            Connections conn = new Connections(washInstall, 2 * Declarations.PLCOUTPUTNO, 2 * Declarations.PLCINPUTNO, new Point(Location.X + Width / 2, Location.Y + Height / 2));
             Hide();
             conn.ShowDialog();
             Location = Navigation.CenterForm(this, conn);

@@ -51,14 +51,14 @@ namespace HybridFoamaticUserInterface
         public InstallationParam()
         {
             // porta 2, porter 0
-            for (int a = 0; a < 60; a++)
+            for (int a = 0; a < Declarations.INPUTNO; a++)
             {
                 // The base unit always has 60 inputs and 45 outputs; SlaveUnits then adds the same
                 // number for each slave.
                 InputLst.Add(new IOPortItem());
             }
             // porta 3, porter 0
-            for (int a = 0; a < 45; a++)
+            for (int a = 0; a < Declarations.OUTPUTNO; a++)
             {
                 OutputLst.Add(new IOPortItem());
             }
@@ -93,13 +93,13 @@ namespace HybridFoamaticUserInterface
             if (inclusiveDefaultWashsteps)
             {
                 // Washpro activitet (RINSE, FOAM, SANITIZE, PAUSE, EMPTY PIPE, FILL PIPE, FLUSH) [7]                
-                WashActivities.Add(WashActivityDefault.activityRinse(1));
-                WashActivities.Add(WashActivityDefault.activityFoam(2));
-                WashActivities.Add(WashActivityDefault.activitySanitize(3));
-                WashActivities.Add(WashActivityDefault.activityPause(4));
-                WashActivities.Add(WashActivityDefault.activityEmptyPipe(5));
-                WashActivities.Add(WashActivityDefault.activityFillPipe(6));
-                WashActivities.Add(WashActivityDefault.activityFlush(7));
+                WashActivities.Add(WashActivityDefault.activityRinse(Declarations.defaultRinseActivity));
+                WashActivities.Add(WashActivityDefault.activityFoam(Declarations.defaultFoamActivity));
+                WashActivities.Add(WashActivityDefault.activitySanitize(Declarations.defaultSanitizeActivity));
+                WashActivities.Add(WashActivityDefault.activityPause(Declarations.defaultPauseActivity));
+                WashActivities.Add(WashActivityDefault.activityEmptyPipe(Declarations.defaultEmptyPipeActivity));
+                WashActivities.Add(WashActivityDefault.activityFillPipe(Declarations.defaultFillPipeActivity));
+                WashActivities.Add(WashActivityDefault.activityFlush(Declarations.defaultFlushActivity));
 
                 WashPrograms.Add(WashProgramDefault.programDemo(1));
 
@@ -186,16 +186,16 @@ namespace HybridFoamaticUserInterface
                 {
                     // Growing adds 45 outputs and 60 inputs per added unit, e.g. going from 0 to 2
                     // units adds 90 outputs and 120 inputs.
-                    for (int i = slaveUnits * 45; i < value * 45; i++)
+                    for (int i = slaveUnits * Declarations.OUTPUTNO; i < value * Declarations.OUTPUTNO; i++)
                         OutputLst.Add(new IOPortItem());
-                    for (int i = slaveUnits * 60; i < value * 60; i++)
+                    for (int i = slaveUnits * Declarations.INPUTNO; i < value * Declarations.INPUTNO; i++)
                         InputLst.Add(new IOPortItem());
                 }
                 // minska antalet utportar (45i ST i MT)
                 if (value < slaveUnits)
                 {
-                    OutputLst.RemoveRange((value + 1) * 45, (slaveUnits - value) * 45);
-                    InputLst.RemoveRange((value + 1) * 60, (slaveUnits - value) * 60);
+                    OutputLst.RemoveRange((value + 1) * Declarations.OUTPUTNO, (slaveUnits - value) * Declarations.OUTPUTNO);
+                    InputLst.RemoveRange((value + 1) * Declarations.INPUTNO, (slaveUnits - value) * Declarations.INPUTNO);
                 }
                 // The field is updated only after the lists are resized, because the ranges above
                 // use the old count.
@@ -222,7 +222,7 @@ namespace HybridFoamaticUserInterface
         /// <summary>
         /// Produktnamn lista.
         /// </summary>
-        public string[] ProductName { get; set; } = new string[4];
+        public string[] ProductName { get; set; } = new string[Declarations.PRODUCTNO];
 
         /// <summary>
         /// Antal lokalavdelningar i toppmenyn
@@ -231,7 +231,7 @@ namespace HybridFoamaticUserInterface
         /// <summary>
         /// Lokalavdelningsnamn lista.
         /// </summary>
-        public string[] AreaName { get; set; } = new string[32];
+        public string[] AreaName { get; set; } = new string[Declarations.AREANO_32];
 
         /// <summary>
         /// Lista med alla tvättprogram

@@ -149,7 +149,7 @@ namespace HybridFoamaticUserInterface
             txtTimeSec.Value = ws.Time % 60;
 
             // The pressure list starts at 3, so a stored pressure below 3 means none is set.
-            if (ws.Pressure >= 3)
+            if (ws.Pressure >= Declarations.MINPRESS)
             {
                 cboPressure.SelectedIndex = cboPressure.Items.IndexOf(ws.Pressure.ToString());
             }
@@ -231,7 +231,7 @@ namespace HybridFoamaticUserInterface
             // Pressure choices run from 3 up to MaxSatPress. If MaxSatPress is below 3 the list
             // stays empty, and an enabled pressure group can then never pass the check.
             cboPressure.Items.Clear();
-            for (int i=3; i <= washInstallation.MaxSatPress; i++)
+            for (int i=Declarations.MINPRESS; i <= washInstallation.MaxSatPress; i++)
             {
                 cboPressure.Items.Add(Convert.ToString(i));
             }
@@ -307,7 +307,7 @@ namespace HybridFoamaticUserInterface
                                 // from 15 up to MaxSatPress and preselects the first entry, which
                                 // is 15.
                                 this.cboPressure.Items.Clear();
-                                for (int i=15; i <= washInstallation.MaxSatPress; i++)
+                                for (int i=Declarations.MIN_FOAM_PRESS; i <= washInstallation.MaxSatPress; i++)
                                 {
                                     this.cboPressure.Items.Add(Convert.ToString(i));
                                     this.cboPressure.SelectedIndex = 0;

@@ -21,7 +21,7 @@ namespace HybridFoamaticUserInterface
         /// </summary>
         public void AddAction(ushort actid)
         {
-            if (ActItem.Actions.Count < 32)
+            if (ActItem.Actions.Count < Declarations.MAXACTION)
             {
                 if (actid != (ushort)Declarations.WashActions._WaitStepTime)
                 {
@@ -46,7 +46,7 @@ namespace HybridFoamaticUserInterface
         }
         public void InsertNewAction(ushort actid, int insertidx)
         {
-            if (ActItem.Actions.Count < 32)
+            if (ActItem.Actions.Count < Declarations.MAXACTION)
             {
                 // An index at or past the end appends instead, reusing AddAction's dialog and cap
                 // check.

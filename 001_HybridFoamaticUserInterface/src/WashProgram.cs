@@ -503,7 +503,7 @@ namespace HybridFoamaticUserInterface
         {
             // Sixteen is the program limit and matches the ID range in FindProgId, which throws
             // once every ID is used.
-            if (this.washInstallation.WashPrograms.Count < 16)
+            if (this.washInstallation.WashPrograms.Count < Declarations.PROGRAMNO)
             {
                 WashProgramcfg wsProgram = new WashProgramcfg(this.washInstallation, FindProgId(), frmCenter);
                 if (wsProgram.ShowDialog() == DialogResult.OK)
@@ -641,7 +641,7 @@ namespace HybridFoamaticUserInterface
         private ushort FindProgId()
         {
             List<ushort> IDArray = new List<ushort>();
-            for (ushort i = 1; i <= 16; i++)
+            for (ushort i = 1; i <= Declarations.PROGRAMNO; i++)
             {
                 IDArray.Add(i);
             }
@@ -673,7 +673,7 @@ namespace HybridFoamaticUserInterface
                     {
                         // Only type-2 actions count toward the run time; their parameter is read
                         // as seconds. Type 3 (transition time) is not added here.
-                        if (wa.Actions[i].ActionType == 2)
+                        if (wa.Actions[i].ActionType == (ushort)Declarations.WashActions._ActionPause)
                         {
                             stepTime += wa.Actions[i].ActionParameter;
                         }
@@ -719,11 +719,11 @@ namespace HybridFoamaticUserInterface
                 actions += wa[actIndex].Actions.Count;
                 foreach (WashActionItem wai in wa[actIndex].Actions)
                 {
-                    if (wai.ActionType == 5 || wai.ActionType == 6)
+                    if (wai.ActionType == (ushort)Declarations.WashActions._ActivateOutput || wai.ActionType == (ushort)Declarations.WashActions._DeActivateOutput)
                     {
                         switch (wai.ActionParameter)
                         {
-                            case 6:     // Action_ProductGroup
+                            case (int)Declarations.Outputfunctions._ProductValve:
                                 // Undo the one count this group action got above, then add one per
                                 // selected product. With no product selected the group adds
                                 // nothing.
@@ -736,7 +736,7 @@ namespace HybridFoamaticUserInterface
                                     }
                                 }
                                 break;
-                            case 7:     // Action_AreaGroup
+                            case (int)Declarations.Outputfunctions._AreaValve:
                                 // Same as the product group, but counted from the step's Area
                                 // entries.
                                 actions--;

@@ -10,7 +10,7 @@ namespace HybridFoamaticUserInterface
         {
             WashProgramItem wi = new WashProgramItem() { ProgramName = "Demo", ProgramID = IDno };
             WashStepItem si = new WashStepItem();
-            si.ActivityID = 1;
+            si.ActivityID = Declarations.defaultRinseActivity;
             si.Pressure = 5;
             si.Time = 45;
             si.Area [0] = 1;
@@ -19,7 +19,7 @@ namespace HybridFoamaticUserInterface
             // A fresh WashStepItem before each Add keeps the steps already in the list from being
             // changed through si.
             si = new WashStepItem();
-            si.ActivityID = 2;
+            si.ActivityID = Declarations.defaultFoamActivity;
             si.Pressure = 15;
             si.Time = 60;
             si.Product [0] = 1;
@@ -27,13 +27,13 @@ namespace HybridFoamaticUserInterface
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 4;
+            si.ActivityID = Declarations.defaultPauseActivity;
             si.Pressure = 0;
             si.Time = 600;
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 7;
+            si.ActivityID = Declarations.defaultFlushActivity;
             si.Pressure = 15;
             // Activity 7 is stored with time 0 and pressure 15 in both halves.
             si.Time = 0;
@@ -41,7 +41,7 @@ namespace HybridFoamaticUserInterface
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 6;
+            si.ActivityID = Declarations.defaultFillPipeActivity;
             si.Pressure = 5;
             si.Time = 30;
             si.Area[0] = 1;
@@ -51,14 +51,14 @@ namespace HybridFoamaticUserInterface
             // The second half repeats the first, using activity 3 with product 2 instead of
             // activity 2 with product 1.
             si = new WashStepItem();
-            si.ActivityID = 1;
+            si.ActivityID = Declarations.defaultRinseActivity;
             si.Pressure = 5;
             si.Time = 60;
             si.Area[0] = 1;
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 3;
+            si.ActivityID = Declarations.defaultSanitizeActivity;
             si.Pressure = 15;
             si.Time = 60;
             si.Product[0] = 2;
@@ -66,20 +66,20 @@ namespace HybridFoamaticUserInterface
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 4;
+            si.ActivityID = Declarations.defaultPauseActivity;
             si.Pressure = 0;
             si.Time = 600;
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 7;
+            si.ActivityID = Declarations.defaultFlushActivity;
             si.Pressure = 15;
             si.Time = 0;
             si.Area[0] = 1;
             wi.stepItems.Add(si);
 
             si = new WashStepItem();
-            si.ActivityID = 1;
+            si.ActivityID = Declarations.defaultRinseActivity;
             si.Pressure = 5;
             si.Time = 60;
             si.Area[0] = 1;

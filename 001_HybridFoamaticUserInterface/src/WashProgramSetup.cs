@@ -142,12 +142,12 @@ namespace HybridFoamaticUserInterface
         {
             switch (formfrom)
             {
-                case 0:
+                case (int)Declarations.FormFunction.Fromsetup:
                 btnConfirm.Text = Lang.rm.GetString("Next");
                 btnCancel.Text = Lang.rm.GetString("Back");
                 btnIOSetup.Visible = false;
                 break;
-            case 1:
+            case (int)Declarations.FormFunction.FromEdit:
                 // Removing the handler makes OK close through DialogResult alone, skipping
                 // btnOK_Click.
                 btnConfirm.Click -= new EventHandler(this.btnOK_Click);
@@ -239,7 +239,7 @@ namespace HybridFoamaticUserInterface
                 if (progButton != null)
                 {
                     // Copying is enabled only while fewer than 16 programs exist.
-                    toolStripProgramCopy.Enabled = washInstallation.WashPrograms.Count < 16;
+                    toolStripProgramCopy.Enabled = washInstallation.WashPrograms.Count < Declarations.PROGRAMNO;
                     contextWashProgramButton.Visible = true;
                     contextWashProgramButton.Show(System.Windows.Forms.Control.MousePosition);
                 }
@@ -321,7 +321,7 @@ namespace HybridFoamaticUserInterface
                 {
                     contextWashStepButton.Visible = true;
                     // Copying is enabled only while fewer than 10 activities exist.
-                    toolStripActivityCopy.Enabled = washInstallation.WashActivities.Count < 10;
+                    toolStripActivityCopy.Enabled = washInstallation.WashActivities.Count < Declarations.MACACTIVITIES;
                     contextWashStepButton.Show(System.Windows.Forms.Control.MousePosition);
                 }
             }
@@ -398,7 +398,7 @@ namespace HybridFoamaticUserInterface
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Confirmation dialog; OK closes this form with OK, Cancel shows this form again.
-            NewFoamatic msg = new NewFoamatic(3, washInstallation, Navigation.FormCenterLocation1(this));
+            NewFoamatic msg = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstallation, Navigation.FormCenterLocation1(this));
             Hide();
             DialogResult result = msg.ShowDialog();
             if (result == DialogResult.OK)

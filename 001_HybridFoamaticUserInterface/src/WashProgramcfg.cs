@@ -221,7 +221,7 @@ namespace HybridFoamaticUserInterface
                 // The edited step has already been written into the program so the action count
                 // includes it. If the count goes over 895, the snapshot taken before the edit is
                 // put back and the edit is discarded.
-                if (WashProgram.CalculateNoOfActions(program, washInstallation.WashActivities) > 895)
+                if (WashProgram.CalculateNoOfActions(program, washInstallation.WashActivities) > Declarations.MAXACTIONSINPROGRAM)
                 {
                     program.stepItems[ProgramItemListview.SelectedIndices[0]] = tempWashStepItem;
                     MessageBox.Show(Lang.rm.GetString("ActionsExceeded"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

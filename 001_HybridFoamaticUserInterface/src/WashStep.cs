@@ -26,7 +26,7 @@ namespace HybridFoamaticUserInterface
         public bool AddStep( WashProgramItem wpItem, WashActivityItem wa, int stpIndex)
         {
             // With 32 steps already present, no dialog opens and the program stays unchanged.
-            if (wpItem.stepItems.Count() >= 32)       // Check that not more than maximum number of washsteps 
+            if (wpItem.stepItems.Count() >= Declarations.MAXSTEPSINPROGRAM)       // Check that not more than maximum number of washsteps 
             {
                 return true;                            // Do nothing - just return.
             }
@@ -37,7 +37,7 @@ namespace HybridFoamaticUserInterface
                 // The step is inserted before counting so the total includes it. Above 895 actions
                 // it is removed again at the same index, leaving the list as it was.
                 wpItem.stepItems.Insert(stpIndex, step.ProgramStepItm);
-                if (WashProgram.CalculateNoOfActions(wpItem, washInstallation.WashActivities) > 895)
+                if (WashProgram.CalculateNoOfActions(wpItem, washInstallation.WashActivities) > Declarations.MAXACTIONSINPROGRAM)
                 {
                     wpItem.stepItems.RemoveAt(stpIndex);
                     MessageBox.Show(Lang.rm.GetString("ActionsExceeded"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
