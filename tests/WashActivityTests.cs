@@ -112,7 +112,7 @@ namespace Tests
         public void AtTheActivityLimitAddWarnsAndOpensNoDialog()
         {
             InstallationParam wi = new InstallationParam(true);
-            for (ushort id = 8; id <= Declarations.MACACTIVITIES; id++)
+            for (ushort id = 8; id <= Declarations.MAXACTIVITIES; id++)
                 wi.WashActivities.Add(WashActivityDefault.activityPause(id));
             using (WashProgramSetup setup = Setup(wi))
             {
@@ -123,7 +123,7 @@ namespace Tests
                     Click(setup, "AddWashStep");
                 Assert.False(opened);
                 Assert.Equal(Lang.rm.GetString("Warning"), warning);
-                Assert.Equal(Declarations.MACACTIVITIES, wi.WashActivities.Count);
+                Assert.Equal(Declarations.MAXACTIVITIES, wi.WashActivities.Count);
             }
         }
 

@@ -21,10 +21,10 @@ namespace HybridFoamaticUserInterface
         int LabelHeight = Convert.ToInt32(Declarations.dpiScale * 15F);
         int defXdist = Convert.ToInt32(Declarations.dpiScale * 6F);
         int defYdist = Convert.ToInt32(Declarations.dpiScale * 6F);
-        string funktionstring;
+        string functionText;
         ImageList imglist = new ImageList();
         Image ButImage = Properties.Resources.Connector;
-        InstallationParam washintall;
+        InstallationParam washInstall;
         int inpOffset;
         int outOffset;
         private FlatStyleButton btnPrint;
@@ -51,7 +51,7 @@ namespace HybridFoamaticUserInterface
             this.Location = new Point(ParentCenterLocation.X - this.Width / 2, ParentCenterLocation.Y - this.Height / 2);
 
             
-            washintall = wshinst;
+            washInstall = wshinst;
             int cntr = 0;
             BackColor = WeltarixColors.WeltarixBlue;
             this.MouseDown += new MouseEventHandler(Navigation.frm_MouseDown);
@@ -144,45 +144,45 @@ namespace HybridFoamaticUserInterface
                     lviewitem.Tag = rec;
 
                     ListView lstview;
-                    UInt16 u16;
+                    UInt16 function;
                     if (OutputListView.Items.Count < Declarations.PLCOUTPUTNO)
                     {
                         cntr = rec.btnPort + outputoffset;
                         rec.btnPort = (short)cntr;
                         if (wshinst.OutputLst[cntr].portFunction != 0) {
-                            funktionstring = Lang.rm.GetString(
+                            functionText = Lang.rm.GetString(
                                 Enum.GetName(typeof(Declarations.Outputfunctions), wshinst.OutputLst[cntr].portFunction));
                         }
                         else {
-                            funktionstring = "";
+                            functionText = "";
                         }
 
-                        u16 = wshinst.OutputLst[cntr].portFunction;
-                        if (u16 == (UInt16)Declarations.Outputfunctions._ProductValve)
+                        function = wshinst.OutputLst[cntr].portFunction;
+                        if (function == (UInt16)Declarations.Outputfunctions._ProductValve)
                         {
-                            funktionstring = funktionstring + " " + wshinst.ProductName[wshinst.OutputLst[cntr].portIndex - 1];
+                            functionText = functionText + " " + wshinst.ProductName[wshinst.OutputLst[cntr].portIndex - 1];
                         }
-                        else if (u16 == (UInt16)Declarations.Outputfunctions._AreaValve)
+                        else if (function == (UInt16)Declarations.Outputfunctions._AreaValve)
                         {
-                             funktionstring = funktionstring + " " + wshinst.AreaName[wshinst.OutputLst[cntr].portIndex -1];
+                             functionText = functionText + " " + wshinst.AreaName[wshinst.OutputLst[cntr].portIndex -1];
                         }
-                        else if ((u16 == (UInt16)Declarations.Outputfunctions._ProgramFinished) || (u16 == (UInt16)Declarations.Outputfunctions._ProgramActive))
+                        else if ((function == (UInt16)Declarations.Outputfunctions._ProgramFinished) || (function == (UInt16)Declarations.Outputfunctions._ProgramActive))
                         {
-                            funktionstring = funktionstring + " " + findProgramString((byte)cntr, true);
+                            functionText = functionText + " " + findProgramString((byte)cntr, true);
                         }
 
-                        else if (u16 == (UInt16)Declarations.Outputfunctions._ExternalRelease) {
+                        else if (function == (UInt16)Declarations.Outputfunctions._ExternalRelease) {
 
-                            for (UInt16 p = 0; p < washintall.WashPrograms.Count; p++) {
+                            for (UInt16 p = 0; p < washInstall.WashPrograms.Count; p++) {
 
-                                if (washintall.WashPrograms[p].ProgramID == washintall.OutputLst[cntr].portIndex) {
-                                    funktionstring = funktionstring + " " +
-                                        washintall.WashPrograms[p].ProgramName;
+                                if (washInstall.WashPrograms[p].ProgramID == washInstall.OutputLst[cntr].portIndex) {
+                                    functionText = functionText + " " +
+                                        washInstall.WashPrograms[p].ProgramName;
                                 }
                             }
                         }
 
-                        lviewitem.SubItems.Add(funktionstring);
+                        lviewitem.SubItems.Add(functionText);
                         rec.btnOutput = true;
                         lviewitem.Text = String.Format("O-{0:00}", OutputListView.Items.Count);
 
@@ -194,46 +194,46 @@ namespace HybridFoamaticUserInterface
                         cntr -= 20;
                         rec.btnPort = (short)cntr;
                         if (wshinst.InputLst[cntr].portFunction != 0) {
-                            funktionstring = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), wshinst.InputLst[cntr].portFunction));
+                            functionText = Lang.rm.GetString(Enum.GetName(typeof(Declarations.Inputfunctions), wshinst.InputLst[cntr].portFunction));
                         }
                         else {
-                            funktionstring = "";
+                            functionText = "";
                         }
 
-                        if (washintall.InputLst[cntr].portActive) {
-                            u16 = washintall.InputLst[cntr].portFunction;
-                            if (u16 == (UInt16)Declarations.Inputfunctions._ExternalActivation) {
-                                funktionstring = funktionstring + " " + washintall.AreaName[washintall.InputLst[cntr].portIndex - 1];
+                        if (washInstall.InputLst[cntr].portActive) {
+                            function = washInstall.InputLst[cntr].portFunction;
+                            if (function == (UInt16)Declarations.Inputfunctions._ExternalActivation) {
+                                functionText = functionText + " " + washInstall.AreaName[washInstall.InputLst[cntr].portIndex - 1];
                             }
 
-                            else if ((u16 == (UInt16)Declarations.Inputfunctions._ReleaseProgram)
-                              || (u16 == (UInt16)Declarations.Inputfunctions._ReleaseHold)
-                              || (u16 == (UInt16)Declarations.Inputfunctions._StopProgram)
-                              || (u16 == (UInt16)Declarations.Inputfunctions._Pause)
+                            else if ((function == (UInt16)Declarations.Inputfunctions._ReleaseProgram)
+                              || (function == (UInt16)Declarations.Inputfunctions._ReleaseHold)
+                              || (function == (UInt16)Declarations.Inputfunctions._StopProgram)
+                              || (function == (UInt16)Declarations.Inputfunctions._Pause)
                               ) {
-                                funktionstring = funktionstring + " " + findProgramString((byte)cntr, false);
+                                functionText = functionText + " " + findProgramString((byte)cntr, false);
                             }
 
-                            else if (u16 == (UInt16)Declarations.Inputfunctions._StartProgram) {
-                                for (UInt16 p = 0; p < washintall.WashPrograms.Count; p++) {
+                            else if (function == (UInt16)Declarations.Inputfunctions._StartProgram) {
+                                for (UInt16 p = 0; p < washInstall.WashPrograms.Count; p++) {
                                     
-                                    if ( washintall.WashPrograms[p].ProgramID == washintall.InputLst[cntr].portIndex) {
-                                        funktionstring = funktionstring + " " +
-                                            washintall.WashPrograms[p].ProgramName;
+                                    if ( washInstall.WashPrograms[p].ProgramID == washInstall.InputLst[cntr].portIndex) {
+                                        functionText = functionText + " " +
+                                            washInstall.WashPrograms[p].ProgramName;
                                         break;
                                     }
                                 }
                             }
-                            else if ((u16 == (UInt16)Declarations.Inputfunctions._LowLevelProduct)
-                                    || (u16 == (UInt16)Declarations.Inputfunctions._ProductRecognition)
-                                      || (u16 == (UInt16)Declarations.Inputfunctions._EmptyCan)){
-                                funktionstring = funktionstring + " " +
-                                    washintall.ProductName[washintall.InputLst[cntr].portIndex - 1];
+                            else if ((function == (UInt16)Declarations.Inputfunctions._LowLevelProduct)
+                                    || (function == (UInt16)Declarations.Inputfunctions._ProductRecognition)
+                                      || (function == (UInt16)Declarations.Inputfunctions._EmptyCan)){
+                                functionText = functionText + " " +
+                                    washInstall.ProductName[washInstall.InputLst[cntr].portIndex - 1];
                             }
                         }
 
                         
-                        lviewitem.SubItems.Add(funktionstring);
+                        lviewitem.SubItems.Add(functionText);
                         lviewitem.Text = String.Format("I-{0:00}", InputListView.Items.Count);
                         lstview = InputListView;
 
@@ -312,7 +312,7 @@ namespace HybridFoamaticUserInterface
             StringBuilder strb = new StringBuilder();
             if (direction) {
                 for (int i = 0; i < Declarations.PROGRAMNO; i++) {
-                    if ((washintall.OutputLst[index].portIndex & (1 << i)) > 0) {
+                    if ((washInstall.OutputLst[index].portIndex & (1 << i)) > 0) {
                         strb.Append(i + 1);
                         strb.Append(", ");
                     }
@@ -320,7 +320,7 @@ namespace HybridFoamaticUserInterface
             }
             else {
                 for (int i = 0; i < Declarations.PROGRAMNO; i++) {
-                    if ((washintall.InputLst[index].portIndex & (1 << i)) > 0) {
+                    if ((washInstall.InputLst[index].portIndex & (1 << i)) > 0) {
                         strb.Append(i + 1);
                         strb.Append(", ");
                     }

@@ -23,7 +23,7 @@ namespace HybridFoamaticUserInterface
         /// steps.
         /// </summary>
         public const int  MAXACTIONSINPROGRAM   = 895;
-        public const int  MACACTIVITIES         = 10;
+        public const int  MAXACTIVITIES         = 10;
         public const ushort Safetyport          = 19;
         public const int  MINPRESS              = 3;// min setting
         public const int  MIN_FOAM_PRESS        = 15;// min foam setting 

@@ -81,7 +81,7 @@ namespace HybridFoamaticUserInterface
 
         private void btnInitialSetup_Click(object sender, EventArgs e)
         {
-            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.SelectNewMachine,Navigation.FormCenterLocation1(this));
+            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.SelectNewMachine,Navigation.FormCenterLocation(this));
             // The main form stays hidden while a dialog is open. When it is shown again, it is
             // centred on where the last dialog was.
             this.Hide();
@@ -93,7 +93,7 @@ namespace HybridFoamaticUserInterface
                     // The IO screen works on a copy. Only an OK from it replaces washProgramParam,
                     // so a cancel keeps the parameters from the first step.
                     InstallationParam washProgramParam2 = new InstallationParam(washProgramParam);
-                    IOsetup iosetup = new IOsetup(washProgramParam2, Navigation.FormCenterLocation1(newFoamatic));
+                    IOsetup iosetup = new IOsetup(washProgramParam2, Navigation.FormCenterLocation(newFoamatic));
                     // In the new-unit flow the IO screen shows Next instead of Confirm, and wash
                     // program editing is hidden.
                     iosetup.btnConfirm.Visible = false;
@@ -132,7 +132,7 @@ namespace HybridFoamaticUserInterface
             // This local shadows the field, so editing an existing unit never changes
             // washProgramParam. The dialog starts from a fresh parameter set.
             InstallationParam washProgramParam = new InstallationParam();
-            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.EditExistingSetup,washProgramParam, Navigation.FormCenterLocation1(this));
+            NewFoamatic newFoamatic = new NewFoamatic((int)Declarations.MachineState.EditExistingSetup,washProgramParam, Navigation.FormCenterLocation(this));
             this.Hide();
             // The result is not checked. Every outcome returns to the main screen.
             newFoamatic.ShowDialog();
@@ -143,7 +143,7 @@ namespace HybridFoamaticUserInterface
 
         private void btnOption_Click(object sender, EventArgs e)
         {
-            Options newOptionsForm = new Options(Navigation.FormCenterLocation1(this));
+            Options newOptionsForm = new Options(Navigation.FormCenterLocation(this));
             this.Hide();
             // Settings are saved only on OK. The picture is then refreshed from
             // Declarations.LogoImage, and the button texts from the language chosen.
@@ -230,13 +230,13 @@ namespace HybridFoamaticUserInterface
         {
             InstallationParam washProgramParam = new InstallationParam(false);
             xmlWashProgram myXmlWashProgram = new xmlWashProgram();
-            WashProgramSetup wApro = new WashProgramSetup(myXmlWashProgram.LoadProgram(@"C:\Users\jdoe\Desktop\testprogram.wp2"), Navigation.FormCenterLocation1(this));
-            DialogResult result = wApro.ShowDialog();
+            WashProgramSetup washProgramSetup = new WashProgramSetup(myXmlWashProgram.LoadProgram(@"C:\Users\jdoe\Desktop\testprogram.wp2"), Navigation.FormCenterLocation(this));
+            DialogResult result = washProgramSetup.ShowDialog();
             if (result == DialogResult.OK)
             {
 
             }
-            this.Location = Navigation.CenterForm(this, wApro);
+            this.Location = Navigation.CenterForm(this, washProgramSetup);
             this.Show();
         }
 

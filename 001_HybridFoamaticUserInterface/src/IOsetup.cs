@@ -569,7 +569,7 @@ namespace HybridFoamaticUserInterface
         {
             // The first argument 3 is passed as given. Cancel rebuilds the lists because the next
             // form shares washInstall and may have changed it.
-            NewFoamatic addfoamatic = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstall, Navigation.FormCenterLocation1(this));
+            NewFoamatic addfoamatic = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstall, Navigation.FormCenterLocation(this));
             Hide();
             switch (addfoamatic.ShowDialog())
             {
@@ -587,7 +587,7 @@ namespace HybridFoamaticUserInterface
         {
             // Only WashPrograms is copied back, and only on OK. Other changes made through the
             // shared washInstall stay either way.
-            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.FromEdit, Navigation.FormCenterLocation1(this));
+            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.FromEdit, Navigation.FormCenterLocation(this));
             Hide();
             if (washprgm.ShowDialog() == DialogResult.OK)
             {
@@ -1182,7 +1182,7 @@ namespace HybridFoamaticUserInterface
         }
         private void btnNext_Click(object sender, EventArgs e)
         {
-            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.Fromsetup, Navigation.FormCenterLocation1(this));
+            WashProgramSetup washprgm = new WashProgramSetup(washInstall, (int)Declarations.FormFunction.Fromsetup, Navigation.FormCenterLocation(this));
             Hide();
             switch (washprgm.ShowDialog())
             {

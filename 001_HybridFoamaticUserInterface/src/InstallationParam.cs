@@ -289,7 +289,7 @@ namespace HybridFoamaticUserInterface
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            Func<double, double> ui = (double angle) => Math.PI * angle / 180.0;
+            Func<double, double> degToRad = (double angle) => Math.PI * angle / 180.0;
 
             Brush b = new SolidBrush(ForeColor);
 
@@ -297,7 +297,7 @@ namespace HybridFoamaticUserInterface
             SizeF sizef = e.Graphics.MeasureString(NewText, Font, Parent.Width);
             // figure out actual height and width required. Do trigonometry.
             int mRotateAngle = ((m_RotateAngle % 360 + 360) % 360); // normalize 0-360
-            double Rotate = ui(mRotateAngle);
+            double Rotate = degToRad(mRotateAngle);
             // Each side of the rotated box is the sum of two projections; Abs below keeps the
             // sizes positive when sin or cos is negative in the lower quadrants. At 0 degrees, sin
             // = 0 and cos = 1, so the box is just the measured text size.

@@ -57,7 +57,7 @@ namespace HybridFoamaticUserInterface
             mouseDown = false;
         }
 
-        public static Point FormCenterLocation1(System.Windows.Forms.Form frm) //for new forms with Start Position = Manual
+        public static Point FormCenterLocation(System.Windows.Forms.Form frm) //for new forms with Start Position = Manual
         {
             // Gives the centre point of the form in screen coordinates, or (0,0) when no form is
             // passed.
@@ -66,9 +66,9 @@ namespace HybridFoamaticUserInterface
 
         public static Point CenterForm(System.Windows.Forms.Form ToForm, System.Windows.Forms.Form FromForm) //centered according to the frm1
         {
-            Point P = FormCenterLocation1(FromForm);
+            Point center = FormCenterLocation(FromForm);
             // Puts the top-left corner so the new form's centre lands on the other form's centre.
-            return new Point(  P.X - ToForm.Width / 2, P.Y - ToForm.Height / 2);
+            return new Point(  center.X - ToForm.Width / 2, center.Y - ToForm.Height / 2);
             
         }
 

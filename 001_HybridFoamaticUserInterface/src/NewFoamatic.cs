@@ -314,7 +314,7 @@ namespace HybridFoamaticUserInterface
         {
             // The IO setup works on a copy; its OK has been through state 3 and ends the edit.
             InstallationParam copy = new InstallationParam(washProgramParam);
-            IOsetup iosetup = new IOsetup(copy, Navigation.FormCenterLocation1(this));
+            IOsetup iosetup = new IOsetup(copy, Navigation.FormCenterLocation(this));
             iosetup.btnConfirm.Visible = true;
             Hide();
             if (iosetup.ShowDialog() == DialogResult.OK)
@@ -329,7 +329,7 @@ namespace HybridFoamaticUserInterface
         private void btnChangeWashProgram_Click(object sender, EventArgs e)
         {
             // The wash program setup works on a copy, taken back on OK only.
-            WashProgramSetup washprgm = new WashProgramSetup(new InstallationParam(washProgramParam), Navigation.FormCenterLocation1(this));
+            WashProgramSetup washprgm = new WashProgramSetup(new InstallationParam(washProgramParam), Navigation.FormCenterLocation(this));
             Hide();
             if (washprgm.ShowDialog() == DialogResult.OK)
             {
@@ -467,7 +467,7 @@ namespace HybridFoamaticUserInterface
         /// </summary>
         private void ToPlc(InstallationParam inst, RALNOVOModbusMap map)
         {
-            for (ushort id = 1; id <= Declarations.MACACTIVITIES; id++)
+            for (ushort id = 1; id <= Declarations.MAXACTIVITIES; id++)
             {
                 ArrayBlockMAP block = new ArrayBlockMAP { BlockID = id, SetBlocks3 = true };
                 WashActivityItem activity = inst.WashActivities.Find(x => x.ActivityID == id);

@@ -240,17 +240,17 @@ namespace HybridFoamaticUserInterface
             // An activity can carry several actions. Each one only enables or refills its own
             // groups, so later actions build on earlier ones, and the outcome depends on their
             // order.
-            for (int iii=0; iii < washAct.Actions.Count(); iii++)
+            for (int actionIndex=0; actionIndex < washAct.Actions.Count(); actionIndex++)
             {
-                ushort actType = washAct.Actions[iii].ActionType;
+                ushort actType = washAct.Actions[actionIndex].ActionType;
 
                 switch (actType)
                 {
                     // RINSE!
                     case (ushort) Declarations.WashActions._DeActivateOutput:
                     case (ushort) Declarations.WashActions._ActivateOutput:
-                        int rinseAction = washAct.Actions[iii].ActionParameter;
-                        switch (rinseAction)
+                        int outputFunction = washAct.Actions[actionIndex].ActionParameter;
+                        switch (outputFunction)
                         {
                             case (int) Declarations.Outputfunctions._AreaValve:  // Areas and time
                                 cboAreaA.Items.Clear();
@@ -350,7 +350,7 @@ namespace HybridFoamaticUserInterface
                     case (ushort) Declarations.WashActions._WaitForInput:  // Detergent dosing
                         // An ActionParameter of 1 means dosing by area. Other values leave the
                         // area group unchanged.
-                        if (washAct.Actions[iii].ActionParameter == 1) // Dose by area
+                        if (washAct.Actions[actionIndex].ActionParameter == 1) // Dose by area
                         {
                             cboAreaA.Items.Clear();
                             cboAreaB.Items.Clear();

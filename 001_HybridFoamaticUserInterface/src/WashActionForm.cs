@@ -124,13 +124,13 @@ namespace HybridFoamaticUserInterface
                 // Turns the list position back into an enum value by GetValues order, so position
                 // i is the i-th value.
                 case (ushort)Declarations.WashActions._WaitForInput:
-                    var Indexitem = Enum.GetValues(typeof(Declarations.Inputfunctions)).Cast<Declarations.Inputfunctions>().ToList();
-                    ActItem.ActionParameter = (short)Indexitem[cboPortParam.SelectedIndex];
+                    var inputFunctions = Enum.GetValues(typeof(Declarations.Inputfunctions)).Cast<Declarations.Inputfunctions>().ToList();
+                    ActItem.ActionParameter = (short)inputFunctions[cboPortParam.SelectedIndex];
                     break;
                 case (ushort)Declarations.WashActions._DeActivateOutput:
                 case (ushort)Declarations.WashActions._ActivateOutput:
-                    var item = Enum.GetValues(typeof(Declarations.Outputfunctions)).Cast<Declarations.Outputfunctions>().ToList();
-                    ActItem.ActionParameter = (short)item[cboPortParam.SelectedIndex];
+                    var outputFunctions = Enum.GetValues(typeof(Declarations.Outputfunctions)).Cast<Declarations.Outputfunctions>().ToList();
+                    ActItem.ActionParameter = (short)outputFunctions[cboPortParam.SelectedIndex];
                     break;
             }
             // Any selection enables OK.
@@ -160,12 +160,12 @@ namespace HybridFoamaticUserInterface
             }
             else
             {
-                ushort eajs;
+                ushort pauseSeconds;
                 // Values outside 1..9999, or text that does not parse as ushort (such as 70000),
                 // disable OK and show a warning.
-                if (ushort.TryParse(txtPortSubFunction.Text, out eajs))
+                if (ushort.TryParse(txtPortSubFunction.Text, out pauseSeconds))
                 {
-                    if (eajs >= 1 && eajs <= 9999)
+                    if (pauseSeconds >= 1 && pauseSeconds <= 9999)
                     {
                        btnConfirm.Enabled = true;
                     }

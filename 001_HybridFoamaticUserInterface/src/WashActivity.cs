@@ -56,18 +56,18 @@ namespace HybridFoamaticUserInterface
         /// </summary>
         public WashActivityItem AddActivity()
         {
-            if (this.washInstallation.WashActivities.Count < Declarations.MACACTIVITIES)
+            if (this.washInstallation.WashActivities.Count < Declarations.MAXACTIVITIES)
             {
                 WashActivityForm wsActivity = new WashActivityForm(frmCenter);
                 if (wsActivity.ShowDialog() == DialogResult.OK)
                 {
                     this.washActivity = wsActivity.ActItem;
                     this.washActivity.ActivityID = FindActId();
-                    FrmWashActlocCenter = Navigation.FormCenterLocation1(wsActivity);
+                    FrmWashActlocCenter = Navigation.FormCenterLocation(wsActivity);
                     return this.washActivity;
                 }
                 MessageBox.Show(Lang.rm.GetString("NoWashStepsCreated"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                FrmWashActlocCenter = Navigation.FormCenterLocation1(wsActivity);
+                FrmWashActlocCenter = Navigation.FormCenterLocation(wsActivity);
             }
             else
             {
@@ -130,7 +130,7 @@ namespace HybridFoamaticUserInterface
                 int index = this.washInstallation.WashActivities.FindIndex(x => x.ActivityID == wa.ActivityID);
                 this.washInstallation.WashActivities[index] = wsActivity.ActItem;
             }
-            FrmWashActlocCenter = Navigation.FormCenterLocation1(wsActivity);
+            FrmWashActlocCenter = Navigation.FormCenterLocation(wsActivity);
         }
 
         /// <summary>
@@ -164,13 +164,13 @@ namespace HybridFoamaticUserInterface
         }
 
         /// <summary>
-        /// Returns the lowest activity ID from 1 to MACACTIVITIES not yet used. When all are taken
+        /// Returns the lowest activity ID from 1 to MAXACTIVITIES not yet used. When all are taken
         /// the list is empty and IDArray[0] throws, so callers must keep the count below the limit.
         /// </summary>
         private ushort FindActId()
         {
             List<ushort> IDArray = new List<ushort>();
-            for (ushort i = 1; i <= Declarations.MACACTIVITIES; i++)
+            for (ushort i = 1; i <= Declarations.MAXACTIVITIES; i++)
             {
                 IDArray.Add(i);
             }

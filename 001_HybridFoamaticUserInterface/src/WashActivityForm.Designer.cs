@@ -63,7 +63,7 @@ namespace HybridFoamaticUserInterface
             this.ActivityList.UseCompatibleStateImageBehavior = false;
             this.ActivityList.View = System.Windows.Forms.View.Details;
             this.ActivityList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ActivityList_DragDrop);
-            this.ActivityList.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragDrop_DragEnter);
+            this.ActivityList.DragEnter += new System.Windows.Forms.DragEventHandler(this.ActivityList_DragEnter);
             this.ActivityList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ActivityList_KeyDown);
             this.ActivityList.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ActivityList_MouseMove);
             this.ActivityList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ActivityList_MouseUp);

@@ -15,7 +15,7 @@ namespace HybridFoamaticUserInterface
 
         private WashAction washaction;
 
-        private FlatStyleButton WaitForInputButton1;
+        private FlatStyleButton btnWaitForInput;
 
         public WashActivityItem ActItem { get; set; } = new WashActivityItem();
 
@@ -94,39 +94,39 @@ namespace HybridFoamaticUserInterface
             PressureControlCheckbox.Location = new Point(ActivityList.Location.X + ActivityList.Width + Convert.ToInt32(6 * Declarations.dpiScale), ActivityList.Location.Y);
             MixProdCheckbox.Location = new Point(PressureControlCheckbox.Location.X, PressureControlCheckbox.Location.Y +  PressureControlCheckbox.Height + Convert.ToInt32(6 * Declarations.dpiScale));
 
-            WaitForInputButton1 = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
+            btnWaitForInput = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
             // The Tag holds the WashActions value as ushort; it is the data a click adds, the text
             // a drag carries, and the enum name used to look up the tooltip text.
-            WaitForInputButton1.Tag = (ushort)Declarations.WashActions._WaitForInput;
-            WaitForInputButton1.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Input;
-            WaitForInputButton1.Location = new Point(PressureControlCheckbox.Location.X, ActivityList.Location.Y + ActivityList.Height - WaitForInputButton1.Height);
-            WaitForInputButton1.InvertColors();
-            toolTip1.SetToolTip(WaitForInputButton1, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), WaitForInputButton1.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
-            WaitForInputButton1.MouseDown += btnAction_MouseDown;
-            Controls.Add(WaitForInputButton1);
+            btnWaitForInput.Tag = (ushort)Declarations.WashActions._WaitForInput;
+            btnWaitForInput.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Input;
+            btnWaitForInput.Location = new Point(PressureControlCheckbox.Location.X, ActivityList.Location.Y + ActivityList.Height - btnWaitForInput.Height);
+            btnWaitForInput.InvertColors();
+            toolTip1.SetToolTip(btnWaitForInput, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnWaitForInput.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
+            btnWaitForInput.MouseDown += btnAction_MouseDown;
+            Controls.Add(btnWaitForInput);
 
-            FlatStyleButton SequenceContOffBtn = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            SequenceContOffBtn.Tag = (ushort)Declarations.WashActions._DeActivateOutput;
-            SequenceContOffBtn.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.DeactOutput;
-            SequenceContOffBtn.Location = new Point(PressureControlCheckbox.Location.X, WaitForInputButton1.Location.Y - SequenceContOffBtn.Height - Convert.ToInt32(6 * Declarations.dpiScale));
-            toolTip1.SetToolTip(SequenceContOffBtn, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), SequenceContOffBtn.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
-            SequenceContOffBtn.MouseDown += btnAction_MouseDown;
-            Controls.Add(SequenceContOffBtn);
+            FlatStyleButton btnDeactivateOutput = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
+            btnDeactivateOutput.Tag = (ushort)Declarations.WashActions._DeActivateOutput;
+            btnDeactivateOutput.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.DeactOutput;
+            btnDeactivateOutput.Location = new Point(PressureControlCheckbox.Location.X, btnWaitForInput.Location.Y - btnDeactivateOutput.Height - Convert.ToInt32(6 * Declarations.dpiScale));
+            toolTip1.SetToolTip(btnDeactivateOutput, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnDeactivateOutput.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
+            btnDeactivateOutput.MouseDown += btnAction_MouseDown;
+            Controls.Add(btnDeactivateOutput);
 
-            FlatStyleButton btnSeqCont = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
-            btnSeqCont.Tag = (ushort)Declarations.WashActions._ActivateOutput;
-            btnSeqCont.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.ActOutput;
-            btnSeqCont.Location = new Point(PressureControlCheckbox.Location.X, SequenceContOffBtn.Location.Y - btnSeqCont.Height - Convert.ToInt32(6 * Declarations.dpiScale));
-            toolTip1.SetToolTip(btnSeqCont, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnSeqCont.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
-            btnSeqCont.MouseDown += btnAction_MouseDown;
-            Controls.Add(btnSeqCont);
+            FlatStyleButton btnActivateOutput = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
+            btnActivateOutput.Tag = (ushort)Declarations.WashActions._ActivateOutput;
+            btnActivateOutput.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.ActOutput;
+            btnActivateOutput.Location = new Point(PressureControlCheckbox.Location.X, btnDeactivateOutput.Location.Y - btnActivateOutput.Height - Convert.ToInt32(6 * Declarations.dpiScale));
+            toolTip1.SetToolTip(btnActivateOutput, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnActivateOutput.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
+            btnActivateOutput.MouseDown += btnAction_MouseDown;
+            Controls.Add(btnActivateOutput);
 
             FlatStyleButton btnPause = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
             btnPause.Tag = (ushort)Declarations.WashActions._ActionPause;
             btnPause.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Pause;
-            // Pause sits beside SequenceControlOff, and Wait beside SequenceControl, forming a
+            // Pause sits beside btnDeactivateOutput, and Wait beside btnActivateOutput, forming a
             // two-column grid.
-            btnPause.Location = new Point(PressureControlCheckbox.Location.X + SequenceContOffBtn.Width + Convert.ToInt32(6 * Declarations.dpiScale), SequenceContOffBtn.Location.Y);
+            btnPause.Location = new Point(PressureControlCheckbox.Location.X + btnDeactivateOutput.Width + Convert.ToInt32(6 * Declarations.dpiScale), btnDeactivateOutput.Location.Y);
             btnPause.InvertColors();
             toolTip1.SetToolTip(btnPause, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnPause.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
             btnPause.MouseDown += btnAction_MouseDown;
@@ -135,18 +135,18 @@ namespace HybridFoamaticUserInterface
             FlatStyleButton btnWait = new FlatStyleButton("", ActButtonDefX, ActButtonDefY);
             btnWait.Tag = (ushort)Declarations.WashActions._WaitStepTime;
             btnWait.BackgroundImage = global::HybridFoamaticUserInterface.Properties.Resources.Wait;
-            btnWait.Location = new Point(btnPause.Location.X, btnSeqCont.Location.Y);
+            btnWait.Location = new Point(btnPause.Location.X, btnActivateOutput.Location.Y);
             btnWait.InvertColors();
             toolTip1.SetToolTip(btnWait, Lang.rm.GetString(Enum.GetName(typeof(Declarations.WashActions), btnWait.Tag)) + "\n" + Lang.rm.GetString("HoldCTRLforDragDrop"));
             btnWait.MouseDown += btnAction_MouseDown;
             Controls.Add(btnWait);
 
-            lblActivity.Location = new Point(PressureControlCheckbox.Location.X, btnSeqCont.Location.Y - lblActivity.Height - Convert.ToInt32(6 * Declarations.dpiScale));
+            lblActivity.Location = new Point(PressureControlCheckbox.Location.X, btnActivateOutput.Location.Y - lblActivity.Height - Convert.ToInt32(6 * Declarations.dpiScale));
             lblActivity.Text = Lang.rm.GetString("WashAction");
 
-            LogoPictureBox LogozPB = new LogoPictureBox();
-            LogozPB.Location = new Point(this.Width / 2 - LogozPB.Width / 2, btnCancel.Location.Y + btnCancel.Size.Height - LogozPB.Height);
-            Controls.Add(LogozPB);
+            LogoPictureBox logo = new LogoPictureBox();
+            logo.Location = new Point(this.Width / 2 - logo.Width / 2, btnCancel.Location.Y + btnCancel.Size.Height - logo.Height);
+            Controls.Add(logo);
 
             UpdateListview();
         }
@@ -354,7 +354,7 @@ namespace HybridFoamaticUserInterface
             }
         }
 
-        private void DragDrop_DragEnter(object sender, DragEventArgs e)
+        private void ActivityList_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(typeof(ListViewItem)))
             {

@@ -514,7 +514,7 @@ namespace HybridFoamaticUserInterface
                 {
                     MessageBox.Show(Lang.rm.GetString("NoWashProgramCreated"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                FrmWashprglocCenter = Navigation.FormCenterLocation1(wsProgram);
+                FrmWashprglocCenter = Navigation.FormCenterLocation(wsProgram);
                 wsProgram.Dispose();
             }
             else
@@ -597,7 +597,7 @@ namespace HybridFoamaticUserInterface
             }
             // Saves where the dialog was last placed, even after a cancel or Ignore, so the next
             // dialog can open in the same spot.
-            FrmWashprglocCenter = Navigation.FormCenterLocation1(wsProgram);
+            FrmWashprglocCenter = Navigation.FormCenterLocation(wsProgram);
             wsProgram.Dispose();
         }
 
@@ -656,13 +656,13 @@ namespace HybridFoamaticUserInterface
 
         private static int CalculateTime(WashProgramItem wp, List<WashActivityItem> acts)
         {
-            int stepTime = 0;   // Time for a complete WashStep
+            int totalSeconds = 0;   // Time for a complete WashStep
             int actIndex = 0;
 
             for (int j = 0; j < wp.stepItems.Count(); j++)
             {
                 WashStepItem ws = wp.stepItems[j];
-                stepTime += ws.Time;
+                totalSeconds += ws.Time;
                 actIndex = acts.FindIndex(x => x.ActivityID == ws.ActivityID);
 
                 if (actIndex > -1)
@@ -675,12 +675,12 @@ namespace HybridFoamaticUserInterface
                         // as seconds. Type 3 (transition time) is not added here.
                         if (wa.Actions[i].ActionType == (ushort)Declarations.WashActions._ActionPause)
                         {
-                            stepTime += wa.Actions[i].ActionParameter;
+                            totalSeconds += wa.Actions[i].ActionParameter;
                         }
                     }
                 }
             }
-            return stepTime;
+            return totalSeconds;
         }
 
         // Check string: "2 min 30 sec"

@@ -172,9 +172,8 @@ namespace HybridFoamaticUserInterface
             progButton = washprog.AddButton(btnConfirm.Location.X, btnAddWshPrg.Location.Y + btnAddWshPrg.Size.Height +
                 (int)(5 * Declarations.dpiScale), programButtonSize, washProgramCount, true);
 
-            // Bound to MouseDown despite the handler name, so the context menu opens on right
-            // press.
-            progButton.MouseDown += new MouseEventHandler(this.WashProgramButton_MouseUp);
+            // The context menu opens on right press.
+            progButton.MouseDown += new MouseEventHandler(this.WashProgramButton_MouseDown);
             progButton.Click += new EventHandler(this.EditWashProgram);
             this.Controls.Add(progButton);
             this.Controls.Add(washprog.AddLabel(progButton.Location.X, progButton.Location.Y));
@@ -182,7 +181,7 @@ namespace HybridFoamaticUserInterface
 
         private void AddWashProgramButton_Click(object sender, EventArgs e)
         {
-            washprog = new WashProgram(washInstallation, Navigation.FormCenterLocation1(this));
+            washprog = new WashProgram(washInstallation, Navigation.FormCenterLocation(this));
             Hide();
             WashProgramItem washItemProgram = washprog.AddProgram();
             // A null result means no program was added, so the list and buttons are left as they
@@ -231,7 +230,7 @@ namespace HybridFoamaticUserInterface
             updateForm();
         }
 
-        private void WashProgramButton_MouseUp(object sender, MouseEventArgs e)
+        private void WashProgramButton_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -263,7 +262,7 @@ namespace HybridFoamaticUserInterface
             actButton = washact.AddButton(btnAddWshstp.Location.X, btnAddWshstp.Location.Y + btnAddWshstp.Size.Height +
                 (int)(5 * Declarations.dpiScale), Declarations.StepButtonSize, activityCount);
 
-            actButton.MouseDown += new MouseEventHandler(this.WashActivityButton_MouseUp);
+            actButton.MouseDown += new MouseEventHandler(this.WashActivityButton_MouseDown);
             actButton.Click += new EventHandler(this.EditWashActivity);
 
             this.Controls.Add(actButton);
@@ -311,7 +310,7 @@ namespace HybridFoamaticUserInterface
             updateForm();
         }
 
-        private void WashActivityButton_MouseUp(object sender, MouseEventArgs e)
+        private void WashActivityButton_MouseDown(object sender, MouseEventArgs e)
         {
             //Right mouse button opens the activity context menu
             if (e.Button == MouseButtons.Right)
@@ -321,7 +320,7 @@ namespace HybridFoamaticUserInterface
                 {
                     contextWashStepButton.Visible = true;
                     // Copying is enabled only while fewer than 10 activities exist.
-                    toolStripActivityCopy.Enabled = washInstallation.WashActivities.Count < Declarations.MACACTIVITIES;
+                    toolStripActivityCopy.Enabled = washInstallation.WashActivities.Count < Declarations.MAXACTIVITIES;
                     contextWashStepButton.Show(System.Windows.Forms.Control.MousePosition);
                 }
             }
@@ -332,7 +331,7 @@ namespace HybridFoamaticUserInterface
 
         private void WashActivityRemove_Click(object sender, EventArgs e)
         {
-            washact = new WashActivity(washInstallation, (ushort)actButton.Tag, Navigation.FormCenterLocation1(this));
+            washact = new WashActivity(washInstallation, (ushort)actButton.Tag, Navigation.FormCenterLocation(this));
             washact.removeWashActivity();
             updateForm();
         }
@@ -383,14 +382,14 @@ namespace HybridFoamaticUserInterface
             {
                 // washprog and washact are rebuilt for each item because AddButton and AddLabel
                 // work on the current instance.
-                washact = new WashActivity(washInstallation, washInstallation.WashActivities[cnt].ActivityID, Navigation.FormCenterLocation1(this));
+                washact = new WashActivity(washInstallation, washInstallation.WashActivities[cnt].ActivityID, Navigation.FormCenterLocation(this));
                 addWashActivityButton(cnt);
             }
 
             //Add wash program
             for (int cnt = 0; cnt < washInstallation.WashPrograms.Count; cnt++)
             {
-                washprog = new WashProgram(washInstallation, washInstallation.WashPrograms[cnt].ProgramID, Navigation.FormCenterLocation1(this));
+                washprog = new WashProgram(washInstallation, washInstallation.WashPrograms[cnt].ProgramID, Navigation.FormCenterLocation(this));
                 addWashProgramButton(cnt);
             }
         }
@@ -398,7 +397,7 @@ namespace HybridFoamaticUserInterface
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Confirmation dialog; OK closes this form with OK, Cancel shows this form again.
-            NewFoamatic msg = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstallation, Navigation.FormCenterLocation1(this));
+            NewFoamatic msg = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstallation, Navigation.FormCenterLocation(this));
             Hide();
             DialogResult result = msg.ShowDialog();
             if (result == DialogResult.OK)
@@ -421,7 +420,7 @@ namespace HybridFoamaticUserInterface
             // returns OK, so cancelling drops its changes.
             InstallationParam wiconf = new InstallationParam(washInstallation);
 
-            IOsetup frmiosetup = new IOsetup(wiconf, Navigation.FormCenterLocation1(this));
+            IOsetup frmiosetup = new IOsetup(wiconf, Navigation.FormCenterLocation(this));
             frmiosetup.btnConfirm.Visible = false;
             frmiosetup.btnNext.Visible = false;
             frmiosetup.btnEditWashProgram.Visible = false;

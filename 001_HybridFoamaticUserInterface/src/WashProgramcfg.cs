@@ -129,7 +129,7 @@ namespace HybridFoamaticUserInterface
 
         private void AddWashStepButton_Click(object sender, EventArgs e)
         {
-            WashActivity bAct = new WashActivity(washInstallation, Navigation.FormCenterLocation1(this));
+            WashActivity bAct = new WashActivity(washInstallation, Navigation.FormCenterLocation(this));
             WashActivityItem tmpAct = bAct.AddActivity();
             if (tmpAct != null)
             {
@@ -166,7 +166,7 @@ namespace HybridFoamaticUserInterface
             FlatStyleButton btnAct;
             for (var i = 0; i < washInstallation.WashActivities.Count; i++)
             {
-                WashActivity wsact = new WashActivity(washInstallation, washInstallation.WashActivities[i].ActivityID, Navigation.FormCenterLocation1(this));
+                WashActivity wsact = new WashActivity(washInstallation, washInstallation.WashActivities[i].ActivityID, Navigation.FormCenterLocation(this));
 
                 btnAct = wsact.AddButton(ProgramItemListview.Location.X + ProgramItemListview.Size.Width, ProgramItemListview.Location.Y, washStepButtonWidth, i);
                 // Buttons are stacked one per activity, each a button height plus 5 scaled pixels
@@ -183,7 +183,7 @@ namespace HybridFoamaticUserInterface
         private void btnAct_MouseDown(object sender, MouseEventArgs e)
         {
             FlatStyleButton btnActivity = sender as FlatStyleButton;
-            int shortestStepIndex = 0;
+            int activityIndex = 0;
             if (btnActivity != null)
             {
                 // Ctrl plus left button starts a drag carrying the button Tag as text.
@@ -196,10 +196,10 @@ namespace HybridFoamaticUserInterface
                 // A plain left click appends the step at the end of the program.
                 if (e.Button == MouseButtons.Left)
                 {
-                    shortestStepIndex = washInstallation.WashActivities.FindIndex(x => x.ActivityID == (UInt16)btnActivity.Tag);
+                    activityIndex = washInstallation.WashActivities.FindIndex(x => x.ActivityID == (UInt16)btnActivity.Tag);
                     // Passing stepItems.Count as the position adds the step after the last
                     // existing one.
-                    if (washStep.AddStep(program, washInstallation.WashActivities[shortestStepIndex], program.stepItems.Count))
+                    if (washStep.AddStep(program, washInstallation.WashActivities[activityIndex], program.stepItems.Count))
                     {
 
                         updatelistview1();
@@ -269,8 +269,8 @@ namespace HybridFoamaticUserInterface
         }
         private void ListView_DragDrop(object sender, DragEventArgs e)
         {
-            int newSelectedIndexes = 0;
-            int selIndex = 0;
+            int movedIndex = 0;
+            int dropIndex = 0;
 
             // Text data comes from a Ctrl-drag of an activity button and inserts a new step. A
             // ListViewItem comes from dragging a row and only reorders existing steps.
@@ -281,11 +281,11 @@ namespace HybridFoamaticUserInterface
                 // A drop on empty space below the rows appends, because index Count is one past
                 // the last step.
                 if (ProgramItemListview.GetItemAt(cp.X, cp.Y) != null)
-                    selIndex = ProgramItemListview.GetItemAt(cp.X, cp.Y).Index;
-                else selIndex = ProgramItemListview.Items.Count;
+                    dropIndex = ProgramItemListview.GetItemAt(cp.X, cp.Y).Index;
+                else dropIndex = ProgramItemListview.Items.Count;
 
-                UInt16 tmpshrtstep = Convert.ToUInt16(e.Data.GetData(DataFormats.Text));
-                if (washStep.AddStep(program, washInstallation.WashActivities.Find(x => x.ActivityID == tmpshrtstep), selIndex))
+                UInt16 activityID = Convert.ToUInt16(e.Data.GetData(DataFormats.Text));
+                if (washStep.AddStep(program, washInstallation.WashActivities.Find(x => x.ActivityID == activityID), dropIndex))
                 {
                     updatelistview1();
                 }
@@ -299,15 +299,15 @@ namespace HybridFoamaticUserInterface
                 // is inserted, so Count - 1 is then the end of the list. For example, with 4
                 // steps, moving step 1 removes it to leave 3, then inserts it at index 3.
                 if (ProgramItemListview.GetItemAt(tmpPoint.X, tmpPoint.Y) != null)
-                    selIndex = ProgramItemListview.GetItemAt(tmpPoint.X, tmpPoint.Y).Index;
-                else selIndex = ProgramItemListview.Items.Count - 1;
+                    dropIndex = ProgramItemListview.GetItemAt(tmpPoint.X, tmpPoint.Y).Index;
+                else dropIndex = ProgramItemListview.Items.Count - 1;
 
                 // Only the current selection decides which step moves. The dragged ListViewItem is
                 // used only as the drag format.
-                newSelectedIndexes = ProgramItemListview.SelectedIndices[0];
-                WashStepItem tempWashStepItem = program.stepItems[newSelectedIndexes];
-                program.stepItems.RemoveAt(newSelectedIndexes);
-                program.stepItems.Insert(selIndex, tempWashStepItem);
+                movedIndex = ProgramItemListview.SelectedIndices[0];
+                WashStepItem tempWashStepItem = program.stepItems[movedIndex];
+                program.stepItems.RemoveAt(movedIndex);
+                program.stepItems.Insert(dropIndex, tempWashStepItem);
                 updatelistview1();
             }
         }

@@ -104,76 +104,76 @@ namespace HybridFoamaticUserInterface
             doc.Root.Element(_PLC).SetElementValue(_MaxPres, programObject.MaxSatPress);
             doc.Root.Element(_PLC).SetElementValue(_ExtPLC, programObject.SlaveUnits);
 
-            XElement includeInput;
+            XElement element;
             int i = 0;
             foreach (IOPortItem item in programObject.InputLst)
             {
-                includeInput = new XElement(_Input);
+                element = new XElement(_Input);
                 // The port's position in InputLst is written as its Name. The loader uses it as
                 // the list index, so reordering the list changes which port a function lands on.
-                includeInput.Add(new XElement(_Name, i));
-                includeInput.Add(new XElement(_Function, item.portFunction));
-                includeInput.Add(new XElement(_Index, item.portIndex));
-                includeInput.Add(new XElement(_TimeOut, item.portTimeOut));
+                element.Add(new XElement(_Name, i));
+                element.Add(new XElement(_Function, item.portFunction));
+                element.Add(new XElement(_Index, item.portIndex));
+                element.Add(new XElement(_TimeOut, item.portTimeOut));
                 i++;
-                doc.Root.Element(_PLC).Element(_Inputs).Add(includeInput);
+                doc.Root.Element(_PLC).Element(_Inputs).Add(element);
             }
             int j = 0;
             foreach (IOPortItem item in programObject.OutputLst)
             {
-                includeInput = new XElement(_Output);
+                element = new XElement(_Output);
                 // Output names count from zero apart from the input counter, so an input and an
                 // output can share a Name; they are told apart only by their parent element.
-                includeInput.Add(new XElement(_Name, j));
-                includeInput.Add(new XElement(_Function, item.portFunction));
-                includeInput.Add(new XElement(_Index, item.portIndex));
-                includeInput.Add(new XElement(_TimeOut, item.portTimeOut));
+                element.Add(new XElement(_Name, j));
+                element.Add(new XElement(_Function, item.portFunction));
+                element.Add(new XElement(_Index, item.portIndex));
+                element.Add(new XElement(_TimeOut, item.portTimeOut));
                 j++;
-                doc.Root.Element(_PLC).Element(_Outputs).Add(includeInput);
+                doc.Root.Element(_PLC).Element(_Outputs).Add(element);
             }
 
             foreach (string str in programObject.AreaName)
             {
-                includeInput = new XElement(_Area);
-                includeInput.Add(new XElement(_Name, str));
-                doc.Root.Element(_Areas).Add(includeInput);
+                element = new XElement(_Area);
+                element.Add(new XElement(_Name, str));
+                doc.Root.Element(_Areas).Add(element);
             }
             foreach (string str in programObject.ProductName)
             {
-                includeInput = new XElement(_Product);
-                includeInput.Add(new XElement(_Name, str));
-                doc.Root.Element(_Products).Add(includeInput);
+                element = new XElement(_Product);
+                element.Add(new XElement(_Name, str));
+                doc.Root.Element(_Products).Add(element);
             }
 
             // the waship activities
             foreach (WashActivityItem step in programObject.WashActivities)
             {
-                includeInput = new XElement(_Step);
-                includeInput.Add(new XElement(_Name, step.Name));
-                includeInput.Add(new XElement(_StepID, step.ActivityID));
-                includeInput.Add(new XElement(_PressCtrlEnable, step.PressControl));
-                includeInput.Add(new XElement(_MixProdEnable, step.MixProduct));
+                element = new XElement(_Step);
+                element.Add(new XElement(_Name, step.Name));
+                element.Add(new XElement(_StepID, step.ActivityID));
+                element.Add(new XElement(_PressCtrlEnable, step.PressControl));
+                element.Add(new XElement(_MixProdEnable, step.MixProduct));
 
                 // The Activities element is added before the loop so that an activity with no
                 // actions still gets an empty Activities element, which the loader copies without
                 // a null check.
-                includeInput.Add(new XElement(_Activities));
+                element.Add(new XElement(_Activities));
                 foreach (WashActionItem action in step.Actions)
                 {
-                    includeInput.Element(_Activities).
+                    element.Element(_Activities).
                         Add(new XElement(_Activity,
                             new XElement(_Act, System.Convert.ToString(action.ActionType)),
                             new XElement(_Func, System.Convert.ToString(action.ActionParameter))));
                 }
-                doc.Root.Element(_Steps).Add(includeInput);
+                doc.Root.Element(_Steps).Add(element);
             }
 
             // wash programs
             for (int i2 = 0; i2 < programObject.WashPrograms.Count; i2++)
             {
-                includeInput = new XElement(_Program);
-                includeInput.Add(new XElement(_Name, programObject.WashPrograms[i2].ProgramName));
-                includeInput.Add(new XElement(_ProgID, programObject.WashPrograms[i2].ProgramID));
+                element = new XElement(_Program);
+                element.Add(new XElement(_Name, programObject.WashPrograms[i2].ProgramName));
+                element.Add(new XElement(_ProgID, programObject.WashPrograms[i2].ProgramID));
 
                 foreach (WashStepItem wStep in programObject.WashPrograms[i2].stepItems)
                 {
@@ -195,9 +195,9 @@ namespace HybridFoamaticUserInterface
                     {
                         step.Element(_Areas).Add(new XElement(_Area, area));
                     }
-                    includeInput.Add(step);
+                    element.Add(step);
                 }
-                doc.Root.Element(_Programs).Add(includeInput);
+                doc.Root.Element(_Programs).Add(element);
             }
         }
 
@@ -355,9 +355,9 @@ namespace HybridFoamaticUserInterface
                 }
 
                 int i = 0;
-                foreach (XElement includeInput in doc.Root.Element(_Areas).Elements(_Area))
+                foreach (XElement element in doc.Root.Element(_Areas).Elements(_Area))
                 {
-                    program.AreaName[i] = includeInput.Element(_Name).Value;
+                    program.AreaName[i] = element.Element(_Name).Value;
                     i++;
                     // For firmware index 0, reading stops after Declarations.AreaNo areas and any
                     // further Area elements are ignored. Other firmware reads them all, so there
@@ -367,9 +367,9 @@ namespace HybridFoamaticUserInterface
                 i = 0;
                 // Products have no cap: more Product elements than ProductName slots throws, and
                 // the load fails.
-                foreach (XElement includeInput in doc.Root.Element(_Products).Elements(_Product))
+                foreach (XElement element in doc.Root.Element(_Products).Elements(_Product))
                 {
-                    program.ProductName[i] = includeInput.Element(_Name).Value;
+                    program.ProductName[i] = element.Element(_Name).Value;
                     i++;
                 }
 
@@ -417,17 +417,17 @@ namespace HybridFoamaticUserInterface
                         doc2.Add(step);
                         int j = 0;
 
-                        foreach (XElement includeInput in doc2.Element(_Step).Element(_Products).Elements(_Product)) //products for each step
+                        foreach (XElement element in doc2.Element(_Step).Element(_Products).Elements(_Product)) //products for each step
                         {
                             // Product and Area are written by position; a step listing more
                             // entries than the arrays hold makes the whole load fail.
-                            wSt.Product[j] = Convert.ToInt32(includeInput.Value);
+                            wSt.Product[j] = Convert.ToInt32(element.Value);
                             j++;
                         }
                         j = 0;
-                        foreach (XElement includeInput in doc2.Element(_Step).Element(_Areas).Elements(_Area)) //areas for each step
+                        foreach (XElement element in doc2.Element(_Step).Element(_Areas).Elements(_Area)) //areas for each step
                         {
-                            wSt.Area[j] = Convert.ToInt32(includeInput.Value);
+                            wSt.Area[j] = Convert.ToInt32(element.Value);
                             j++;
                         }
 
