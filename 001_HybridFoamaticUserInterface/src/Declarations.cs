@@ -197,7 +197,7 @@ namespace HybridFoamaticUserInterface
         }
         /// <summary>
         /// Worked out once, when the class is first used, from dpiScale at that moment. A later
-        /// change to dpiScale does not resize it. At 1.5 scale it is 668 by 449 (448.5 rounds to
+        /// change to dpiScale does not resize it. At 1.5 scale it is 668 by 448 (448.5 rounds to
         /// even).
         /// </summary>
         public static  Size StandardFormSize { get; set;}=new Size(Convert.ToInt32(445 * dpiScale), Convert.ToInt32(299 * dpiScale));

@@ -567,8 +567,8 @@ namespace HybridFoamaticUserInterface
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The first argument 3 is passed as given. Cancel rebuilds the lists because the next
-            // form shares washInstall and may have changed it.
+            // Cancel rebuilds the lists because the next form shares washInstall and may have
+            // changed it.
             NewFoamatic addfoamatic = new NewFoamatic((int)Declarations.MachineState.SaveDownload, washInstall, Navigation.FormCenterLocation(this));
             Hide();
             switch (addfoamatic.ShowDialog())

@@ -4,24 +4,16 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Drawing.Printing;
 
 namespace HybridFoamaticUserInterface
 {
     /// <summary>
     /// Builds the default activity templates. Each activity is an ordered list of actions whose
-    /// type follows the table below; the order of the actions is the order they run in.
+    /// type is a Declarations.WashActions value, and whose parameter for types 5 and 6 is a
+    /// Declarations.Outputfunctions value; the order of the actions is the order they run in.
     /// </summary>
     class WashActivityDefault
     {
-        // 0 Action_Product 
-        // 1 Action_Pressure 
-        // 2 Action_Time 
-        // 3 Action_Transitiontime 
-        // 4 Action_Area
-        // 5 Action_ProductGroup 
-        // 6 Action_AreaGroup
-        // 7 Action_GotoActivity
 
         public static WashActivityItem activityRinse(ushort IDno)
         {
@@ -49,7 +41,7 @@ namespace HybridFoamaticUserInterface
 
             action = new WashActionItem();
             // A transition time of 0 comes before the first close action.
-            action.ActionType = 3; // Action_Transitiontime
+            action.ActionType = 3; // _WaitStepTime
             action.ActionParameter = 0;
             activity.Actions.Add(action);
 
@@ -114,7 +106,7 @@ namespace HybridFoamaticUserInterface
             activity.Actions.Add(action);
 
             action = new WashActionItem();
-            action.ActionType = 3; // Action_Transitiontime
+            action.ActionType = 3; // _WaitStepTime
             action.ActionParameter = 0;
             activity.Actions.Add(action);
 
@@ -235,7 +227,7 @@ namespace HybridFoamaticUserInterface
             activity.Name = "Empty Pipe";
             activity.ActivityID = IDno;
 
-            action.ActionType = 5; // Action_ProductGroup
+            action.ActionType = 5; // _ActivateOutput
             action.ActionParameter = 7;
             activity.Actions.Add(action);
 

@@ -6,7 +6,6 @@ namespace HybridFoamaticUserInterface
     using System.Windows.Forms;
     using System.Drawing;
 
-    using Modbus;
     
     
     #endregion
