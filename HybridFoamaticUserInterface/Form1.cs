@@ -44,8 +44,8 @@ namespace HybridFoamaticUserInterface
             this.lblMinimize.MouseLeave += new System.EventHandler(Navigation.lblMouseLeave);
             button1.Visible = false; //Visible to make IO screen
             button2.Visible = false; //Visible to make Wash program
-            ProgramNameLabel ProgramNameLabel = new ProgramNameLabel();
-            this.Controls.Add(ProgramNameLabel);
+            ProgramNameLabel programNameLabel = new ProgramNameLabel();
+            this.Controls.Add(programNameLabel);
             this.BackColor = WeltarixColors.WeltarixBlue;
             btnInitialSetup.BackColor = BackColor;
             btnEditExisting.BackColor = BackColor;

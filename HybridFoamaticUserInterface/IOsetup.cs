@@ -687,12 +687,12 @@ namespace HybridFoamaticUserInterface
                 // the button in screen coordinates, by adding the group box and form offsets.
                 if (btn.Parent != grbAreaValves)
                 {
-                    In_OutputForm In_Output = new In_OutputForm(opt);
-                    In_Output.Location = new Point(btn.Location.X + btn.Parent.Location.X + Location.X, btn.Location.Y + btn.Height + btn.Parent.Location.Y + Location.Y);
-                    if (In_Output.ShowDialog() == DialogResult.OK)
+                    In_OutputForm inOutputForm = new In_OutputForm(opt);
+                    inOutputForm.Location = new Point(btn.Location.X + btn.Parent.Location.X + Location.X, btn.Location.Y + btn.Height + btn.Parent.Location.Y + Location.Y);
+                    if (inOutputForm.ShowDialog() == DialogResult.OK)
                     {
-                        btnElement = In_Output.btnIO;
-                        if (In_Output.btnIO.btnOutput)
+                        btnElement = inOutputForm.btnIO;
+                        if (inOutputForm.btnIO.btnOutput)
                         {
                             // Port numbers can only be taken from FindOutputPort, so this counter
                             // check is an early guard before searching.
@@ -701,7 +701,7 @@ namespace HybridFoamaticUserInterface
                                 btnElement.btnPort = FindOutputPort();
                                 if (btnElement.btnPort != -1)
                                 {
-                                    switch (In_Output.btnIO.btnFunction)
+                                    switch (inOutputForm.btnIO.btnFunction)
                                     {
                                         case 6:
                                             btnElement.btnIndex = findindex(washInstall, "Product");
@@ -787,7 +787,7 @@ namespace HybridFoamaticUserInterface
                                 btnElement.btnPort = FindInputPort();
                                 if (btnElement.btnPort != -1)
                                 {
-                                    switch (In_Output.btnIO.btnFunction)
+                                    switch (inOutputForm.btnIO.btnFunction)
                                     {
                                         case 1:
                                             btnElement.btnIndex = findindex(washInstall, "Area");
@@ -908,7 +908,6 @@ namespace HybridFoamaticUserInterface
         private short findindex(InstallationParam searchWashprogram, string areaProductProgram, int portno = -1, bool direction = false)
         {
             string funcType = "";
-            string areaProdProg = "";
             if (portno == -1)
             {
                 List<string> txt = new List<string>();
@@ -922,7 +921,6 @@ namespace HybridFoamaticUserInterface
                             txt.Add(searchWashprogram.ProductName[i]);
                         }
                         funcType = Lang.rm.GetString("Product");
-                        areaProdProg = Lang.rm.GetString("Product");
                         break;
                     case "Area":
                         for (int i = 0; i < searchWashprogram.AreaName.Length; i++)
@@ -930,7 +928,6 @@ namespace HybridFoamaticUserInterface
                             txt.Add(searchWashprogram.AreaName[i]);
                         }
                         funcType = Lang.rm.GetString("Area");
-                        areaProdProg = Lang.rm.GetString("Area");
                         break;
                     case "Program":
                         for (int i = 0; i < searchWashprogram.WashPrograms.Count(); i++)
@@ -938,12 +935,11 @@ namespace HybridFoamaticUserInterface
                             txt.Add(searchWashprogram.WashPrograms[i].ProgramName);
                         }
                         funcType = Lang.rm.GetString("Program");
-                        areaProdProg = Lang.rm.GetString("Program");
                         break;
                 }
                 if (txt.Count > 0)
                 {
-                    AreaSelect asIndex = new AreaSelect(txt, Lang.rm.GetString(areaProductProgram), areaProdProg);
+                    AreaSelect asIndex = new AreaSelect(txt, Lang.rm.GetString(areaProductProgram), funcType);
                     asIndex.Location = Control.MousePosition;
                     if (asIndex.ShowDialog() == DialogResult.OK)
                     {

@@ -7,7 +7,7 @@ namespace HybridFoamaticUserInterface
 {
     public partial class WashActivityForm : Form
     {
-        private ListViewItem itemList;
+        private ListViewItem listItem;
 
         private FlatStyleButton btnCancel;
 
@@ -397,13 +397,13 @@ namespace HybridFoamaticUserInterface
 
             for (int i = 0; i < ActItem.Actions.Count; i++)
             {
-                itemList = ActItem.Actions[i].ToListViewItem(i + 1);
+                listItem = ActItem.Actions[i].ToListViewItem(i + 1);
 
                 // A skipped null item would shift every later row against its index in
                 // ActItem.Actions.
-                if (itemList != null)
+                if (listItem != null)
                 {
-                    ActivityList.Items.Add(itemList);
+                    ActivityList.Items.Add(listItem);
                 }
             }
         }

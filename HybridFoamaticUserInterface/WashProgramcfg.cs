@@ -123,7 +123,7 @@ namespace HybridFoamaticUserInterface
                 program.ProgramID = (ushort)programID;
             }            
             washStep = new WashStep(washInstallation);
-            updatelistview1();
+            UpdateListview();
         }
 
         private void AddWashStepButton_Click(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace HybridFoamaticUserInterface
             if (new IOsetup(InstallationParameters, Location){btnOK = { Visible = false }, btnNext = { Visible = false }, btnEditWashProgram = { Visible = false }, btnDone = { Visible = true }}.ShowDialog() == DialogResult.OK)
             {
                 washInstallation = InstallationParameters;
-                updatelistview1();
+                UpdateListview();
             }
         }
 
@@ -201,7 +201,7 @@ namespace HybridFoamaticUserInterface
                     if (washStep.AddStep(program, washInstallation.WashActivities[activityIndex], program.stepItems.Count))
                     {
 
-                        updatelistview1();
+                        UpdateListview();
                     }
                 }
             }
@@ -226,7 +226,7 @@ namespace HybridFoamaticUserInterface
                     MessageBox.Show(Lang.rm.GetString("ActionsExceeded"), Lang.rm.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 
-                updatelistview1();
+                UpdateListview();
             }
         }
 
@@ -286,7 +286,7 @@ namespace HybridFoamaticUserInterface
                 UInt16 activityID = Convert.ToUInt16(e.Data.GetData(DataFormats.Text));
                 if (washStep.AddStep(program, washInstallation.WashActivities.Find(x => x.ActivityID == activityID), dropIndex))
                 {
-                    updatelistview1();
+                    UpdateListview();
                 }
             }
 
@@ -307,14 +307,14 @@ namespace HybridFoamaticUserInterface
                 WashStepItem tempWashStepItem = program.stepItems[movedIndex];
                 program.stepItems.RemoveAt(movedIndex);
                 program.stepItems.Insert(dropIndex, tempWashStepItem);
-                updatelistview1();
+                UpdateListview();
             }
         }
         /// <summary>
         /// This rebuilds the whole list from program.stepItems, so every change to the steps must
         /// be followed by a call here to keep the rows and indices in step.
         /// </summary>
-        private void updatelistview1()
+        private void UpdateListview()
         {
             initlistview();
             for (int i = 0; i < program.stepItems.Count; i++)
@@ -368,7 +368,7 @@ namespace HybridFoamaticUserInterface
         private void toolStripDelete_Click(object sender, EventArgs e)
         {
             program.stepItems.RemoveAt(ProgramItemListview.SelectedIndices[0]);
-            updatelistview1();
+            UpdateListview();
         }
         private void lstView_KeyDown(object sender, KeyEventArgs e)
         {
@@ -376,7 +376,7 @@ namespace HybridFoamaticUserInterface
             if (ProgramItemListview.SelectedItems.Count > 0 && e.KeyCode == Keys.Delete)
             {
                 program.stepItems.RemoveAt(ProgramItemListview.SelectedIndices[0]);
-                updatelistview1();
+                UpdateListview();
             }
         }
 
